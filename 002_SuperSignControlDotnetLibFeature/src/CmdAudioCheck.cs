@@ -1,0 +1,34 @@
+using System;
+using System.Collections.Generic;
+using SuperSignControl.DotnetLib.Common;
+using SuperSignControl.DotnetLib.DriverHelper;
+
+namespace SuperSignControl.DotnetLib.Features
+{
+    /// <summary>
+    /// Pre-check that reads audio data through "sb" with the sub code "04".
+    /// </summary>
+    public class CmdAudioCheck
+    {
+        static private string _commandCode = "sb";
+
+        public static string HandleRequest(MDMControlRequest request)
+        {
+            // A SetValue request always throws, because only reading is supported.
+            string data = (request.Command == MDMControlCommand.SetValue) ? ConvertAudioMDMToCLI(request.Settings) : "04 ff";
+            return Helper.HandleRequest(request, _commandCode, data);
+        }
+
+        private static string ConvertAudioMDMToCLI(string data)
+        {
+            throw new NotSupportedException();
+        }
+
+        public static Object GetParameters(MDMControlRequest req)
+        {
+            IList<IList<string>> selectable = new List<IList<string>>();
+            IList<string> values = new List<string>();
+            return selectable;
+        }
+    }
+}
