@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using SuperSignControl.DotnetLib.DriverHelper;
-using SuperSignControl.DotnetLib.Timing;
 using SuperSignControl.DotnetLib.Common;
 
 namespace SuperSignControl.DotnetLib.Features

@@ -4,7 +4,6 @@ using System.Text;
 using System.Collections.Generic;
 using SuperSignControl.DotnetLib.DriverHelper;
 using SuperSignControl.DotnetLib.Common;
-using SuperSignControl.DotnetLib.Utility;
 
 namespace SuperSignControl.DotnetLib.Features
 {

@@ -6,7 +6,7 @@ namespace SuperSignControl.DotnetLib
     using SuperSignControl.DotnetLib.Features;
     using System.Threading.Tasks;
 
-    public class ModelDriver
+    public class ModelDriver : ControlLibrary_DOTNET.IDotnet_lib
     { 
         /// <param name="input">API Protocol request. </param>
         /// <returns>device control command </returns>
