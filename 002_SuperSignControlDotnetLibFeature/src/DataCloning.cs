@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
 using SuperSignControl.DotnetLib.Common;
+using SuperSignControl.DotnetLib.DriverHelper;
 
 namespace SuperSignControl.DotnetLib.Features
 {
     /// <summary>
-    /// Data cloning feature with command code "nw". In this code no request is handled and no
+    /// Data cloning feature with command code "nw": Settings goes out in the "nw" frame. No
     /// parameters are offered.
     /// </summary>
     class DataCloning
@@ -23,9 +24,7 @@ namespace SuperSignControl.DotnetLib.Features
 
         public static string HandleRequest(MDMControlRequest request)
         {
-
-            // Always null: no command is built for this feature.
-            return null;
+            return Helper.HandleRequest(request, _commandCode, request.Settings);
         }
 
         public static Object GetParameters(MDMControlRequest req)

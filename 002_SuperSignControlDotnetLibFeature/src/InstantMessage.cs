@@ -1,10 +1,11 @@
 using SuperSignControl.DotnetLib.Common;
+using SuperSignControl.DotnetLib.DriverHelper;
 
 namespace SuperSignControl.DotnetLib.Features
 {
     /// <summary>
-    /// Handler for instant messages with command code "cd"; every member here returns a fixed value
-    /// and never contacts the device.
+    /// Handler for instant messages with command code "cd": GetValue sends "ff" and SetValue sends
+    /// Settings as given. No member contacts the device.
     /// </summary>
     public class InstantMessage
     {
@@ -13,7 +14,7 @@ namespace SuperSignControl.DotnetLib.Features
 
         public static string HandleRequest(MDMControlRequest request)
         {
-            return null;
+            return Helper.HandleRequest(request, _commandCode, request.Command == MDMControlCommand.SetValue ? request.Settings : "ff");
         }
 
         private static string ConvertDistributeCLIToMDM(string data)

@@ -38,6 +38,19 @@ namespace DotnetLib.Tests
         }
 
         [Fact]
+        public async Task DataCloningSendsSettingsInTheNwFrame()
+        {
+            Assert.Equal("NW\u0001\u0003\u0055abc\n", await Host.Command("Feature=DataCloning", "Settings=abc"));
+        }
+
+        [Fact]
+        public async Task InstantMessageSendsSettingsOrFf()
+        {
+            Assert.Equal("cd 01 HELLO", await Host.Command("Feature=InstantMessage", "Command=1", "Settings=HELLO"));
+            Assert.Equal("cd 01 ff", await Host.Command("Feature=InstantMessage"));
+        }
+
+        [Fact]
         public async Task UnknownFeatureAnswersGetTypeFailed()
         {
             Assert.Equal("SuperSignControl.DotnetLib.Features.NoSuchFeature GenerateCommand GetType Failed",
