@@ -116,6 +116,7 @@ namespace SuperSignControl.DotnetLib.Features
                 paramList1 = null;
             }
 
+            rets.Add(paramList1);
             return rets;
         }
     }

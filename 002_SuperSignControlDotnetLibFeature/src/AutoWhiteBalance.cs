@@ -164,6 +164,7 @@ namespace SuperSignControl.DotnetLib.Features
             {
             }
 
+            rets.Add(paramList1);
             return rets;
         }
     }

@@ -74,6 +74,7 @@ namespace SuperSignControl.DotnetLib.Features
                 }
             }
 
+            rets.Add(paramList1);
             return rets;
         }
     }

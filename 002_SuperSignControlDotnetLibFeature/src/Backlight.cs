@@ -738,6 +738,7 @@ namespace SuperSignControl.DotnetLib.Features
                             }
                             else
                             {
+                                paramList1 = new List<string>();
                                 for (int i = 0; i <= 100; i++)
                                     paramList1.Add(i.ToString("X"));
                             }

@@ -202,8 +202,8 @@ namespace SuperSignControl.DotnetLib.Features
 
         /// <summary>
         /// Reads the "&lt;ModelName&gt;.cmd" file from CmdPath, or from a "cmd" folder under the
-        /// current directory when CmdPath is empty. Any exception is swallowed. The list that is
-        /// returned never receives the values gathered here, so it is always empty.
+        /// current directory when CmdPath is empty. Any exception is swallowed, and the values
+        /// gathered so far are returned as the one inner list.
         /// </summary>
         public static Object GetParameters(MDMControlRequest req)
         {
@@ -247,6 +247,7 @@ namespace SuperSignControl.DotnetLib.Features
             }
             catch { }
 
+            selectable.Add(values);
             return selectable;
 
         }

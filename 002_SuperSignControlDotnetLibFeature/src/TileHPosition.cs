@@ -474,6 +474,7 @@ namespace SuperSignControl.DotnetLib.Features
             }
             catch { }
 
+            parameters.Add(tileHPositions);
             return parameters;
         }
     }

@@ -727,6 +727,7 @@ namespace SuperSignControl.DotnetLib.Features
             catch { }
 
 
+            parameters.Add(tileHSizes);
             return parameters;
         }
     }

@@ -2405,6 +2405,7 @@ namespace SuperSignControl.DotnetLib.Features
             }
             // Any failure while opening or reading the file ends up here without an error reaching
             // the caller.
+            parameterNamePairs.Add(exceptionList);
             return parameterNamePairs;
         }
     }

@@ -1779,8 +1779,9 @@ namespace SuperSignControl.DotnetLib.Features
             catch
             {
             }
-            // parms is returned. Its value does not depend on whether the file was found, since
-            // any exception was swallowed above.
+            // vals is added whether or not the file was found, since any exception was swallowed
+            // above, so parms always holds one entry.
+            parms.Add(vals);
             return parms;
         }
     }

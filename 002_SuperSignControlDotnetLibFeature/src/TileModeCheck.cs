@@ -69,7 +69,7 @@ namespace SuperSignControl.DotnetLib.Features {
         /// <summary>
         /// Reads "&lt;CmdPath&gt;\&lt;ModelName&gt;.cmd", or "cmd" under the current directory when
         /// CmdPath is empty, and stops at the first matching line. Any exception is swallowed, and
-        /// output is returned as it stands.
+        /// the switch, H size and size lists are returned as they stand.
         /// </summary>
         public static object GetParameters(MDMControlRequest req)
         {
@@ -129,6 +129,9 @@ namespace SuperSignControl.DotnetLib.Features {
 
 
 
+            output.Add(listSwitch);
+            output.Add(listHSize);
+            output.Add(listSize);
             return output;
         }
     }

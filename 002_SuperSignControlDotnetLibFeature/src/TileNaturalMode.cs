@@ -110,6 +110,7 @@ namespace SuperSignControl.DotnetLib.Features {
 
 
 
+            output.Add(listValues);
             return output;
         }
     }

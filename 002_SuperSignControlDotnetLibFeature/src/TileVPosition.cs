@@ -425,6 +425,7 @@ namespace SuperSignControl.DotnetLib.Features {
 
 
 
+            output.Add(listValues);
             return output;
         }
     }

@@ -726,6 +726,7 @@ namespace SuperSignControl.DotnetLib.Features {
 
 
 
+            output.Add(listValues);
             return output;
         }
     }

@@ -783,6 +783,7 @@ namespace SuperSignControl.DotnetLib.Features
                 }
                 else 
                 {
+                    adjustStartDexList = new List<string>();
                     GetYearParameters(ref adjustStartDexList);
                 }
 

@@ -1778,6 +1778,7 @@ namespace SuperSignControl.DotnetLib.Features
                 {
                     // The bound 255 yields 0 through 254, which is the same span the conversion
                     // tables cover.
+                    list = new List<string>();
                     for (var i = 0; i < 255; i++)
                     {
                         list.Add(i.ToString());
@@ -1789,6 +1790,7 @@ namespace SuperSignControl.DotnetLib.Features
                 // No IN parameters
             }
 
+            listTuple.Add(list);
             return listTuple;
         }
 

@@ -2313,6 +2313,7 @@ namespace SuperSignControl.DotnetLib.Features
                 {
                     // This is the fallback range, 0 to 254 inclusive. That is 255 values, matching
                     // the span of the conversion tables.
+                    color_values = new List<string>();
                     for (int i = 0; i < 255; i++)
                         color_values.Add((i).ToString());
                 }
@@ -2321,6 +2322,7 @@ namespace SuperSignControl.DotnetLib.Features
 
             // Any exception from file access or parsing is discarded, and the method still returns
             // normally with this object.
+            PARAMTER_VALUES.Add(color_values);
             return PARAMTER_VALUES;
         }
 

@@ -1757,12 +1757,14 @@ namespace SuperSignControl.DotnetLib.Features
                 }
                 else
                 {
+                    commandValues = new List<string>();
                     for (int i = 0; i < 255; i++)
                         commandValues.Add(i.ToString());
                 }
             }
             catch
             { }
+            commandParam.Add(commandValues);
             return commandParam;
         }
 
