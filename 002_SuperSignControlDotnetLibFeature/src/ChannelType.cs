@@ -144,7 +144,7 @@ namespace SuperSignControl.DotnetLib.Features
                 val = "10";
             else if (data.ToUpper() == "Radio".ToUpper())
                 val = "20";
-            else if (data.ToUpper() == "Sat DTV")
+            else if (data.ToUpper() == "Sat DTV".ToUpper())
                 val = "40";
             else if (data.ToUpper() == "Sat Radio".ToUpper())
                 val = "50";

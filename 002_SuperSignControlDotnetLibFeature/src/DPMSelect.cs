@@ -29,6 +29,7 @@ namespace SuperSignControl.DotnetLib.Features
         /// </summary>
         public static string HandleRequest(MDMControlRequest request)
         {
+            _modelName = request.ModelName;
             cliData = (request.Command == MDMControlCommand.SetValue) ? ConvertDPMSelectMDMToCLI(request.Settings) : "ff";
             return Helper.HandleRequest(request, _commandCode, cliData);
         }
@@ -92,6 +93,7 @@ namespace SuperSignControl.DotnetLib.Features
 
         public static object GetParameters(MDMControlRequest req)
         {
+            _modelName = req.ModelName;
             IList<IList<string>> result = new List<IList<string>>();
             IList<string> parameters = new List<string>();
 

@@ -78,7 +78,7 @@ namespace SuperSignControl.DotnetLib.Features
             DayLightSavingString.Append(ConvertDayLightSavingWeekDayMDMToCLI(weekday));
             DayLightSavingString.Append(" ");
             DayLightSavingString.Append(ConvertDayLightSavingHourMDMToCLI(hour));
-            DayLightSavingString.Replace(",,,,", "");
+            DayLightSavingString.Replace("    ", "");
             return DayLightSavingString.ToString();
         }
         //Mode
@@ -235,7 +235,7 @@ namespace SuperSignControl.DotnetLib.Features
         }
         /// <summary>
         /// OFF expands to the whole payload "00 ff ff ff ff". Any fields appended after it follow
-        /// this text, so OFF with unmatched fields ends with four extra spaces.
+        /// this text, so OFF with unmatched fields gets four spaces, which the caller removes.
         /// </summary>
         private static string ConvertDayLightSavingOffStartEndMDMToCLI(string data)
         {

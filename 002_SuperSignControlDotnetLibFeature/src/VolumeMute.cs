@@ -14,7 +14,7 @@ namespace SuperSignControl.DotnetLib.Features
     {
         public static string HandleRequest(MDMControlRequest request)
         {
-            // A SetValue request maps "ON" to "01" and "OFF" to "00", ignoring case. Any other
+            // A SetValue request maps "ON" to "00" and "OFF" to "01", ignoring case. Any other
             // text becomes a null parameter.
             string param = request.Command == MDMControlCommand.SetValue ? ConvertVolumeMuteMDMToCLI(request.Settings) : "ff";
 
@@ -41,16 +41,16 @@ namespace SuperSignControl.DotnetLib.Features
         }
 
         /// <summary>
-        /// Maps "ON" to "01" and "OFF" to "00", ignoring case. Every other value gives null, and a
+        /// Maps "ON" to "00" and "OFF" to "01", ignoring case. Every other value gives null, and a
         /// null argument throws.
         /// </summary>
         private static string ConvertVolumeMuteMDMToCLI(string data)
         {
             string result = null;
             if (data.ToUpper() == "ON")
-                result = "01";
-            else if (data.ToUpper() == "OFF")
                 result = "00";
+            else if (data.ToUpper() == "OFF")
+                result = "01";
             return result;
         }
 
@@ -63,7 +63,7 @@ namespace SuperSignControl.DotnetLib.Features
             try
             {
                 // Models whose name contains "WV70" skip the command file entirely and always get
-                // "01" and "00".
+                // "00" (ON) and "01" (OFF).
                 if (req.ModelName.Contains("WV70"))
                 {
                     volumeparams.Add(ConvertVolumeMuteMDMToCLI("ON"));
