@@ -9,16 +9,13 @@ namespace DotnetLib.Tests
     /// </summary>
     public class CommandFaultTests
     {
-        [Fact]
-        public async Task ChannelTypeSendsTheSatDTVTypeByte()
+        [Theory]
+        [InlineData("ma 01 01 2C 40", "Feature=ChannelType", "Command=1", "Settings=300,DVB,Sat DTV")]
+        [InlineData("sd 01 00 ff ff ff ff", "Feature=DayLightSavingStartTime", "Command=1", "Settings=OFF,,,,")]
+        [InlineData("ke 01 00", "Feature=VolumeMute", "Command=1", "Settings=ON")]
+        public async Task SendsTheRightData(string expected, params string[] request)
         {
-            Assert.Equal("ma 01 01 2C 40", await Host.Command("Feature=ChannelType", "Command=1", "Settings=300,DVB,Sat DTV"));
-        }
-
-        [Fact]
-        public async Task DayLightSavingStartTimeOffEndsWithoutSpaces()
-        {
-            Assert.Equal("sd 01 00 ff ff ff ff", await Host.Command("Feature=DayLightSavingStartTime", "Command=1", "Settings=OFF,,,,"));
+            Assert.Equal(expected, await Host.Command(request));
         }
 
         [Fact]
@@ -28,12 +25,6 @@ namespace DotnetLib.Tests
             Assert.Equal(new[] { "01", "00" }, parameters[0]);
             await Assert.ThrowsAnyAsync<Exception>(() => Host.Command("Feature=DPMSelect", "ModelName=55WV70MD", "Command=1", "Settings=10 SEC"));
             Assert.Equal("fj 01 02", await Host.Command("Feature=DPMSelect", "ModelName=TEST", "Command=1", "Settings=10 SEC"));
-        }
-
-        [Fact]
-        public async Task VolumeMuteOnSendsZero()
-        {
-            Assert.Equal("ke 01 00", await Host.Command("Feature=VolumeMute", "Command=1", "Settings=ON"));
         }
     }
 }

@@ -6,55 +6,20 @@ namespace DotnetLib.Tests
 {
     public class ModelDriverTests
     {
-        [Fact]
-        public async Task GetValueSendsFfWithTwoDigitSetID()
+        [Theory]
+        [InlineData("ka 01 ff", "Feature=Power")]
+        [InlineData("kd 01 01", "Feature=ScreenMute", "Command=1", "Settings=ON")]
+        [InlineData("ka 00A ff", "Feature=Power", "Protocol=2", "SetID=10")]
+        [InlineData("jx 00 ff", "Feature=SetIDCheck", "Protocol=2", "SetID=10")]
+        [InlineData("sb 000 31 01", "Feature=AutoSetID", "Protocol=2", "SetID=10")]
+        [InlineData("kc 01 02", "Feature=Console", "Settings=kc 01 02")]
+        [InlineData("NW\u0001\u0003\u0055abc\n", "Feature=DataCloning", "Settings=abc")]
+        [InlineData("cd 01 HELLO", "Feature=InstantMessage", "Command=1", "Settings=HELLO")]
+        [InlineData("cd 01 ff", "Feature=InstantMessage")]
+        [InlineData("SuperSignControl.DotnetLib.Features.NoSuchFeature GenerateCommand GetType Failed", "Feature=NoSuchFeature")]
+        public async Task BuildsTheCommandText(string expected, params string[] request)
         {
-            Assert.Equal("ka 01 ff", await Host.Command("Feature=Power"));
-        }
-
-        [Fact]
-        public async Task SetValueConvertsTheSetting()
-        {
-            Assert.Equal("kd 01 01", await Host.Command("Feature=ScreenMute", "Command=1", "Settings=ON"));
-        }
-
-        [Fact]
-        public async Task ProtocolTwoUsesThreeDigitSetID()
-        {
-            Assert.Equal("ka 00A ff", await Host.Command("Feature=Power", "Protocol=2", "SetID=10"));
-        }
-
-        [Fact]
-        public async Task SetIDCheckAndAutoSetIDGoToSetIDZero()
-        {
-            Assert.Equal("jx 00 ff", await Host.Command("Feature=SetIDCheck", "Protocol=2", "SetID=10"));
-            Assert.Equal("sb 000 31 01", await Host.Command("Feature=AutoSetID", "Protocol=2", "SetID=10"));
-        }
-
-        [Fact]
-        public async Task ConsoleSendsSettingsAsTheCommand()
-        {
-            Assert.Equal("kc 01 02", await Host.Command("Feature=Console", "Settings=kc 01 02"));
-        }
-
-        [Fact]
-        public async Task DataCloningSendsSettingsInTheNwFrame()
-        {
-            Assert.Equal("NW\u0001\u0003\u0055abc\n", await Host.Command("Feature=DataCloning", "Settings=abc"));
-        }
-
-        [Fact]
-        public async Task InstantMessageSendsSettingsOrFf()
-        {
-            Assert.Equal("cd 01 HELLO", await Host.Command("Feature=InstantMessage", "Command=1", "Settings=HELLO"));
-            Assert.Equal("cd 01 ff", await Host.Command("Feature=InstantMessage"));
-        }
-
-        [Fact]
-        public async Task UnknownFeatureAnswersGetTypeFailed()
-        {
-            Assert.Equal("SuperSignControl.DotnetLib.Features.NoSuchFeature GenerateCommand GetType Failed",
-                await Host.Command("Feature=NoSuchFeature"));
+            Assert.Equal(expected, await Host.Command(request));
         }
 
         [Fact]
