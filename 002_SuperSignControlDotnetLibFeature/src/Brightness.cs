@@ -736,7 +736,7 @@ namespace SuperSignControl.DotnetLib.Features
                     // If a range was read, the list gets every value from t to tmax inclusive.
                     if (listp != null)
                     {
-                        while (t <= tmax)
+                        while (t >= 0 && t <= tmax)
                         {
                             // Format "X" writes upper-case hex without padding. So 10 becomes "A"
                             // and 100 becomes "64", which differs from the two-digit strings that
