@@ -775,6 +775,7 @@ namespace SuperSignControl.DotnetLib.Features
                         else
                         {
                             // This is the 0 to 100 default used when the file reported "NA".
+                            colorParameters = new List<string>();
                             for (int Index = 0; Index <= 100; Index++)
                             {
                                 colorParameters.Add(Index.ToString("X"));
@@ -836,6 +837,7 @@ namespace SuperSignControl.DotnetLib.Features
                         }
                         else
                         {
+                            colorParameters = new List<string>();
                             for (int Index = 0; Index <= 100; Index++)
                             {
                                 colorParameters.Add(Index.ToString("X"));
@@ -896,6 +898,7 @@ namespace SuperSignControl.DotnetLib.Features
                         }
                         else
                         {
+                            colorParameters = new List<string>();
                             for (int Index = 0; Index <= 100; Index++)
                             {
                                 colorParameters.Add(Index.ToString("X"));
@@ -972,6 +975,7 @@ namespace SuperSignControl.DotnetLib.Features
                         }
                         else
                         {
+                            colorParameters = new List<string>();
                             for (int Index = 0; Index <= 100; Index++)
                             {
                                 colorParameters.Add(Index.ToString("X"));
@@ -983,8 +987,8 @@ namespace SuperSignControl.DotnetLib.Features
                 {
                 }
             }
-            // The color list is always wrapped as one element of the outer list. After "04", or
-            // after the "NA" path, that element can be null.
+            // The color list is always wrapped as one element of the outer list. After "04",
+            // that element can be null.
             parametersResponse.Add(colorParameters);
             return parametersResponse;
         }
