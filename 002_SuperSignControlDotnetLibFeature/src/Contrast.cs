@@ -689,6 +689,7 @@ namespace SuperSignControl.DotnetLib.Features
         {
             IList<IList<string>> parameters = new List<IList<string>>();
             IList<string> values = new List<string>();
+            StreamReader sr = null;
 
             try
             {
@@ -698,7 +699,7 @@ namespace SuperSignControl.DotnetLib.Features
 
                 // The file is named after the model, for example a model "X" gives "cmd\\X.cmd". A
                 // missing file throws and lands in the catch, which leaves values empty.
-                StreamReader sr = new StreamReader(path + "\\" + req.ModelName + ".cmd");
+                sr = new StreamReader(path + "\\" + req.ModelName + ".cmd");
 
                 string line;
                 // Minus one on both means no range has been read. With no "kg:" line, the loop
@@ -776,6 +777,11 @@ namespace SuperSignControl.DotnetLib.Features
             }
             catch (Exception ex)
             {
+            }
+            finally
+            {
+                if (sr != null)
+                    sr.Close();
             }
             // Any exception is dropped, and the list gathered up to that point is still returned,
             // possibly empty or partly filled.
