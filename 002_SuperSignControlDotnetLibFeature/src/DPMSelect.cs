@@ -108,7 +108,8 @@ namespace SuperSignControl.DotnetLib.Features
                 // An empty CmdPath means the "cmd" folder under the current directory. The file
                 // read is "<ModelName>.cmd".
                 string readableCmdPath = (req.CmdPath == "") ? Directory.GetCurrentDirectory() + @"\cmd" : req.CmdPath;
-                StreamReader sr = new StreamReader(readableCmdPath + @"\" + req.ModelName + ".cmd");
+                using (StreamReader sr = new StreamReader(readableCmdPath + @"\" + req.ModelName + ".cmd"))
+                {
                 string line;
 
                 // Every line containing "fj:" is processed, so a second matching line appends its
@@ -137,6 +138,7 @@ namespace SuperSignControl.DotnetLib.Features
                             for (int i = 0; i < dataVal.Length; i = i + 2) parameters.Add((dataVal.Substring(i, 2)));
                         }
                     }
+                }
                 }
             }
             result.Add(parameters);
