@@ -330,14 +330,14 @@ namespace SuperSignControl.DotnetLib.Features
             return Hour;
         }
         /// <summary>
-        /// Only START and OFF are offered as choices. END is not listed.
+        /// Only END and OFF are offered as choices. START is not listed.
         /// </summary>
         public static object GetParameters(MDMControlRequest req)
         {
             IList<IList<string>> result = new List<IList<string>>();
             IList<string> parameters = new List<string>();
 
-            parameters.Add("START");
+            parameters.Add("END");
             parameters.Add("OFF");
 
             result.Add(parameters);
