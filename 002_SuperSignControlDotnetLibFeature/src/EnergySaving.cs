@@ -77,10 +77,9 @@ namespace SuperSignControl.DotnetLib.Features
                 // An empty CmdPath means the "cmd" folder under the current directory. The file
                 // read is "<ModelName>.cmd".
                 string readableCmdPath = (req.CmdPath == "") ? Directory.GetCurrentDirectory() + @"\cmd" : req.CmdPath;
-                StreamReader sr = new StreamReader(readableCmdPath + @"\" + req.ModelName + ".cmd");
-                	
                 string line;
 
+                using (StreamReader sr = new StreamReader(readableCmdPath + @"\" + req.ModelName + ".cmd"))
                 while ((line = sr.ReadLine()) != null)
                 {
                     if (line.Contains("jq:"))
