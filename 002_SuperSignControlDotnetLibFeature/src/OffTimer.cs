@@ -27,13 +27,9 @@ namespace SuperSignControl.DotnetLib.Features
             // supporting hardware List; 01 : pre2013, 05: 2013, 06 : pro:idiom
             if (request.Platform.Equals("01") || request.Platform.Equals("05") || request.Platform.Equals("06") || request.iswebOSModel(request.Platform))
             {
-                // Contains is called on Settings before any null check, so a null Settings throws
-                // here. The null fallbacks on the following Split lines are only reached when
-                // Settings is not null.
-                if (request.Settings.Contains("MANUAL"))
+                // A null Settings skips the manual branch and takes the three-field path below.
+                if (request.Settings != null && request.Settings.Contains("MANUAL"))
                 {
-                    // When Settings is null, the fallback array holds null entries. On SetValue,
-                    // mode then reaches ToUpper inside ConvertOnTimerModeMDMToCLI and throws.
                     string[] parameters = request.Settings != null ? request.Settings.Split(',') : new string[4];
 
                     // Settings is split on commas and fields 0 to 3 are read as mode, hour, minute
@@ -1356,9 +1352,9 @@ namespace SuperSignControl.DotnetLib.Features
                 string line;
                 while ((line = sr.ReadLine()) != null)
                 {
-                    // Any line containing the text "fd" is checked, wherever that text appears in
+                    // Any line containing the text "fe" is checked, wherever that text appears in
                     // the line.
-                    if (line.Contains("fd"))
+                    if (line.Contains("fe"))
                     {
                         StringBuilder storeLine = new StringBuilder();
 
