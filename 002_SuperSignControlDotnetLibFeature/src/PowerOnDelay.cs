@@ -1602,9 +1602,8 @@ namespace SuperSignControl.DotnetLib.Features
                 // never closed or disposed in this method.
                 StreamReader sr = new StreamReader(data + "\\" + req.ModelName + ".cmd");
                 string line;
-                // Both limits start at -1. If no "fh:" line is found, the loop that follows adds
-                // -1 once, as "FFFFFFFF" from ToString("X"), because begin <= end holds for -1 <=
-                // -1.
+                // Both limits start at -1. If no "fh:" line is found, begin stays -1 and the loop
+                // that follows adds nothing.
                 int begin = -1;
                 int end = -1;
                 // Every line is scanned and nothing breaks out early. If several lines contain
@@ -1652,7 +1651,7 @@ namespace SuperSignControl.DotnetLib.Features
                 {
                     // The range is inclusive, so begin 0 and end 10 gives 11 entries. If begin is
                     // greater than end, the list stays empty.
-                    while (begin <= end)
+                    while (begin >= 0 && begin <= end)
                     {
                         // ToString("X") writes uppercase hex with no zero padding, so 10 becomes
                         // "A" and 250 becomes "FA". These entries therefore do not always match
