@@ -13,9 +13,9 @@ namespace SuperSignControl.DotnetLib.Features {
     {
         private static string _commandCode = "kk";
         /// <summary>
-        /// Shared static state: concurrent requests for different platforms can overwrite each
-        /// other's value.
+        /// Per-thread state: each thread keeps the platform of the request it is handling.
         /// </summary>
+        [ThreadStatic]
         private static string _platform = string.Empty;
 
         public static String HandleRequest(MDMControlRequest request)
@@ -681,16 +681,15 @@ namespace SuperSignControl.DotnetLib.Features {
         {
             IList<IList<String>> availableParameters = new List<IList<String>>();
             IList<String> parameters = new List<String>();
-            // Sets the shared static as a side effect, affecting any concurrent HandleRequest.
+            // Sets the per-thread platform value used below.
             _platform = request.Platform;
             try
             {
                 var directory = (request.CmdPath == "") ? Directory.GetCurrentDirectory() + "\\cmd" : request.CmdPath;
-                var readFile = new StreamReader(directory + "\\" + request.ModelName + ".cmd");
                 var line = "";
-
                 // Every "kk:" line appends another full range, so duplicate lines duplicate the
                 // values.
+                using (var readFile = new StreamReader(directory + "\\" + request.ModelName + ".cmd"))
                 while ((line = readFile.ReadLine()) != null)
                 {
                     if (line.Contains("kk:"))
