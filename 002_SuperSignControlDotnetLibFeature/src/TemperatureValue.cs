@@ -28,7 +28,7 @@ namespace SuperSignControl.DotnetLib.Features
         /// </summary>
         static string ConvertTemperatureValueCLIToMDM(string data)
         {
-            if (data.Length > 2)
+            if (data.Length >= 2)
             {
                 string val = null;
                 // An odd-length value longer than two makes Substring throw on the last pair.
@@ -90,6 +90,7 @@ namespace SuperSignControl.DotnetLib.Features
                     }
                 }
             }
+            sr.Close();
             mainCollection.Add(datacollection);
             return mainCollection;
         }
