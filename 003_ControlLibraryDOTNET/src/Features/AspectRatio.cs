@@ -36,7 +36,7 @@ namespace ControlLibrary_DOTNET.Features
                     break;
 
                 // Code 02 is listed as "16:9/TXT_FULL", while 82 gets a separate "TXT_FULL" name;
-                // the reverse map has no entry for "TXT_FULL".
+                // the reverse map sends "TXT_FULL" back to 82.
                 case "02":
                     returnString = "16:9/TXT_FULL";
                     break;
@@ -173,6 +173,9 @@ namespace ControlLibrary_DOTNET.Features
 
             else if (data.ToUpper() == "16:9/TXT_FULL")
                 returnString = "02";
+
+            else if (data.ToUpper() == "TXT_FULL")
+                returnString = "82";
 
             else if (data.ToUpper() == "TXT_ZOOM")
                 returnString = "04";
