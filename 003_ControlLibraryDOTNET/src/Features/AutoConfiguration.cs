@@ -62,8 +62,8 @@ namespace ControlLibrary_DOTNET.Features
             try
             {
                 string path = Directory.GetCurrentDirectory() + "\\cmd";
-                StreamReader sr = new StreamReader(path + "\\" + request.ModelName + ".cmd");
                 string line;
+                using (StreamReader sr = new StreamReader(path + "\\" + request.ModelName + ".cmd"))
                 while ((line = sr.ReadLine()) != null)
                 {
                     if (line.Contains("ju:"))
