@@ -130,11 +130,11 @@ namespace ControlLibrary_DOTNET.Features
             {
                 // For these models the name is appended after any value read from the file, so the
                 // list can hold two entries.
-                list.Add("AutoSetID1");
+                (list ?? (list = new List<string>())).Add("AutoSetID1");
             }
             else if (req.ModelName.Contains("LV35A"))
             {
-                list.Add("AutoSetID2");
+                (list ?? (list = new List<string>())).Add("AutoSetID2");
             }
             else if (tvFlag == false)
                 list = null;
