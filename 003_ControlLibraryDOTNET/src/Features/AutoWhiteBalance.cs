@@ -50,7 +50,10 @@ namespace ControlLibrary_DOTNET.Features
                 return buf;
             }
 
-            // Settings shorter than two characters make Substring throw before any branch matches.
+            // Settings shorter than two characters match no branch.
+            if (data == null || data.Length < 2)
+                return null;
+
             if (data.Substring(0, 2) == "20")
             {
                 // Skips the two-digit prefix and its separator, so "20 AB" leaves "AB".
@@ -80,10 +83,8 @@ namespace ControlLibrary_DOTNET.Features
             if (data.Substring(0, 2) == "50")
             {
                 string dataValue = data.Substring(3);
-                // The array is sized from the input length, yet only indexes 3 and 4 are written.
-                // An input with a short tail throws, and a longer one leaves zero bytes at the
-                // end.
-                byte[] cliValue = new byte[3 + dataValue.Length * 2];
+                // The array holds the three prefix bytes and the two value bytes at indexes 3 and 4.
+                byte[] cliValue = new byte[5];
                 cliValue[0] = 0x35;
                 cliValue[1] = 0x30;
                 cliValue[2] = 0x20;
@@ -112,9 +113,9 @@ namespace ControlLibrary_DOTNET.Features
                 string[] dataStr = dataValue.Split(' ');
                 int length = dataStr.Length;
 
-                // Each space-separated item takes 10 bytes, which assumes 5 ASCII characters per
-                // item, plus one space between items: 2 items give 3 + 20 + 1 = 24 bytes.
-                byte[] cliValue = new byte[3 + 10 * length + (length - 1)];
+                // Each space-separated item takes two bytes per ASCII character, plus one space
+                // between items: 2 items of 5 characters give 3 + 20 + 1 = 24 bytes.
+                byte[] cliValue = new byte[3 + 2 * System.Text.Encoding.ASCII.GetByteCount(dataValue) - (length - 1)];
                 cliValue[0] = 0x33;
                 cliValue[1] = 0x30;
                 cliValue[2] = 0x20;
@@ -122,8 +123,7 @@ namespace ControlLibrary_DOTNET.Features
 
                 for (int i = 0; i < length; i++)
                 {
-                    // Longer items overrun the array and throw; shorter ones leave zero bytes in
-                    // their slot.
+                    // Each item fills exactly the bytes sized for it above.
                     byte[] ansiiBytes = System.Text.Encoding.ASCII.GetBytes(dataStr[i]);
                     foreach (byte x in ansiiBytes)
                     {
