@@ -85,7 +85,7 @@ namespace ControlLibrary_DOTNET.Features
                         // first.
                         if (data.Contains("NA"))
                             list = null;
-                        else
+                        else if (list != null)
                         {
                             list.Add("AUTO_WHITEBALANCE");
                         }
