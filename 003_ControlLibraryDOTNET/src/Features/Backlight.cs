@@ -711,14 +711,14 @@ namespace ControlLibrary_DOTNET.Features
                     else if (request.Platform.Equals("02") || request.Platform.Equals("07"))
                     {
                         // Platforms "02" and "07" read their range from the command file. Errors
-                        // here are swallowed, leaving whatever was added so far.
+                        // here fall back to the 0 to 100 range.
                         try
                         {
                             StreamReader reader;
                             string line;
                             string path = Directory.GetCurrentDirectory() + @"\cmd";
-                            // With no "mg:" line, min and max stay -1, so the loop below adds "-1"
-                            // as the only value.
+                            // With no "mg:" line, min and max stay -1, so the 0 to 100 range
+                            // is used.
                             int min = -1;
                             int max = -1;
 
@@ -746,12 +746,12 @@ namespace ControlLibrary_DOTNET.Features
                                         {
                                             // The first pair is the minimum and every later pair
                                             // overwrites the maximum: "0A64" gives 10 to 100. A
-                                            // single pair leaves max at -1 and the list empty.
+                                            // single pair leaves max at -1, giving 0 to 100.
                                             for (int i = 0; i < data.Length; i = i + 2)
                                             {
                                                 // A pair outside the table converts to null, and
-                                                // int.Parse then throws, which the inner catch
-                                                // swallows.
+                                                // int.Parse then throws, and the inner catch
+                                                // uses the 0 to 100 range.
                                                 if(i==0)
                                                     min = int.Parse(ConvertBacklightCLIToMDM(data.Substring(i, 2)));
                                                 else
@@ -763,8 +763,8 @@ namespace ControlLibrary_DOTNET.Features
                                 }
                             }
 
-                            // When min > max, nothing is added and the list stays empty.
-                            if (list != null)
+                            // Without a usable min and max, the 0 to 100 range is used.
+                            if (list != null && min >= 0 && max >= min)
                             {
                                 while (min <= max)
                                 {
@@ -779,7 +779,12 @@ namespace ControlLibrary_DOTNET.Features
                                     list.Add(i.ToString());
                             }
                         }
-                        catch { }
+                        catch
+                        {
+                            list = new List<string>();
+                            for (int i = 0; i <= 100; i++)
+                                list.Add(i.ToString());
+                        }
                     }
                     else
                     {
