@@ -312,10 +312,10 @@ namespace ControlLibrary_DOTNET.Features
                 throw new ArgumentException("Model name does not refer to a file in the command folder.");
             // A missing model file raises FileNotFoundException from here, and the caller gets no
             // option list.
-            StreamReader sr = new StreamReader(filePath);
+            string line;
+            using (StreamReader sr = new StreamReader(filePath))
 
             //Loop get message until No more
-            string line;
             // Scans the whole file. Every line that matches is processed, not just the first.
             while ((line = sr.ReadLine()) != null)
             {
