@@ -722,8 +722,7 @@ namespace ControlLibrary_DOTNET.Features
                                     para = subs[i];
                             }
                             // A value containing "NA" sets readlist to null. This makes the else
-                            // branch below apply, but that branch calls Add on null, so the
-                            // exception is caught and a null list is returned.
+                            // branch below apply, which fills a new list with 0 to 100.
                             if (para.Contains("NA")) {
                                 readlist = null;
                             } else {
@@ -754,8 +753,9 @@ namespace ControlLibrary_DOTNET.Features
                     }
                     else
                     {
-                        // This branch is reached only when readlist is null, so the first Add
-                        // throws and the catch leaves the list null.
+                        // This branch is reached only when readlist is null, so a new list is
+                        // made before the values are added.
+                        readlist = new List<string>();
                         while (count <= 100)
                         {
                             readlist.Add(count + "");
