@@ -223,7 +223,8 @@ namespace ControlLibrary_DOTNET.Features
             try
             {
                 String currentPath = Directory.GetCurrentDirectory() + "\\cmd";
-                StreamReader srInf = new StreamReader(currentPath + "\\" + req.ModelName + ".cmd");
+                using (StreamReader srInf = new StreamReader(currentPath + "\\" + req.ModelName + ".cmd"))
+                {
 
                 string line;
                 while ((line = srInf.ReadLine()) != null)
@@ -257,6 +258,7 @@ namespace ControlLibrary_DOTNET.Features
                                 values = null;
                         }
                     }
+                }
                 }
             }
             catch { }
