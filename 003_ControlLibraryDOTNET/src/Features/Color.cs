@@ -694,7 +694,8 @@ namespace ControlLibrary_DOTNET.Features
                     // The file path is relative to the current working directory, not to the
                     // assembly. A missing file throws, and the catch below leaves the list empty.
                     String currentPath = Directory.GetCurrentDirectory() + "\\cmd";
-                    StreamReader srInf = new StreamReader(currentPath + "\\" + request.ModelName + ".cmd");
+                    using (StreamReader srInf = new StreamReader(currentPath + "\\" + request.ModelName + ".cmd"))
+                    {
 
                     string line;
                     // -1 marks that no range has been read yet. If the file has no "ki:" line,
@@ -754,6 +755,7 @@ namespace ControlLibrary_DOTNET.Features
                         for (int i = 0; i <= 100; i++)
                             values.Add(i.ToString());
                     }
+                    }
                 }
                 catch { }
             }
@@ -764,7 +766,8 @@ namespace ControlLibrary_DOTNET.Features
                     // This block has the same parsing and range rules as the platform "01"/"06"
                     // block. A change to one should be made to all of the file-reading branches.
                     String currentPath = Directory.GetCurrentDirectory() + "\\cmd";
-                    StreamReader srInf = new StreamReader(currentPath + "\\" + request.ModelName + ".cmd");
+                    using (StreamReader srInf = new StreamReader(currentPath + "\\" + request.ModelName + ".cmd"))
+                    {
 
                     string line;
                     int startVal = -1;
@@ -808,6 +811,7 @@ namespace ControlLibrary_DOTNET.Features
                     {
                         for (int i = 0; i <= 100; i++)
                             values.Add(i.ToString());
+                    }
                     }
                 }
                 catch { }
@@ -819,7 +823,8 @@ namespace ControlLibrary_DOTNET.Features
                     // webOS platforms, as reported by iswebOSModel, use the same command-file
                     // range as the other file-reading branches.
                     String currentPath = Directory.GetCurrentDirectory() + "\\cmd";
-                    StreamReader srInf = new StreamReader(currentPath + "\\" + request.ModelName + ".cmd");
+                    using (StreamReader srInf = new StreamReader(currentPath + "\\" + request.ModelName + ".cmd"))
+                    {
 
                     string line;
                     int startVal = -1;
@@ -863,6 +868,7 @@ namespace ControlLibrary_DOTNET.Features
                     {
                         for (int i = 0; i <= 100; i++)
                             values.Add(i.ToString());
+                    }
                     }
                 }
                 catch { }
@@ -886,7 +892,8 @@ namespace ControlLibrary_DOTNET.Features
                     // Any platform not matched above falls back to reading the range from the
                     // model's command file.
                     String currentPath = Directory.GetCurrentDirectory() + "\\cmd";
-                    StreamReader srInf = new StreamReader(currentPath + "\\" + request.ModelName + ".cmd");
+                    using (StreamReader srInf = new StreamReader(currentPath + "\\" + request.ModelName + ".cmd"))
+                    {
 
                     string line;
                     int startVal = -1;
@@ -930,6 +937,7 @@ namespace ControlLibrary_DOTNET.Features
                     {
                         for (int i = 0; i <= 100; i++)
                             values.Add(i.ToString());
+                    }
                     }
                 }
                 catch { }
