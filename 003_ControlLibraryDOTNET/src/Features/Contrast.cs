@@ -758,6 +758,7 @@ namespace ControlLibrary_DOTNET.Features
                     else
                     {
                         // Full 0..100 range.
+                        listParams = new System.Collections.Generic.List<string>();
                         for (int i = 0; i <= 100; i++)
                             listParams.Add(i.ToString());
                     }
