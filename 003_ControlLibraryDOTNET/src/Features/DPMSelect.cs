@@ -16,6 +16,7 @@ namespace ControlLibrary_DOTNET.Features
         {
             // Reads send "ff" in place of a value. Set requests convert the setting first, so an
             // unmatched label gives null data.
+            _modelName = request.ModelName;
             cliData = request.Command == MDMControlCommand.SetValue ? ConvertDPMSelectMDMToCLI(request.Settings) : "ff";
             // The cached cliData is a static field, so concurrent requests can overwrite each
             // other's value before it is sent.
@@ -127,6 +128,7 @@ namespace ControlLibrary_DOTNET.Features
         {
             IList<IList<string>> result = new List<IList<string>>();
             IList<string> values = new List<string>();
+            _modelName = req.ModelName;
             if ((_modelName == "55WV70MD" ||
                    _modelName == "84WS70MS" ||
                    _modelName == "84WT70PS-UL") ||
