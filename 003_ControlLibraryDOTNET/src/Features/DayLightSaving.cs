@@ -339,29 +339,29 @@ namespace ControlLibrary_DOTNET.Features
             // "0C".
             string CLIresult = null;
 
-            if (data.ToUpper() == "Jan.")
+            if (data.ToUpper() == "JAN.")
                 CLIresult = "01";
-            else if (data.ToUpper() == "Feb.")
+            else if (data.ToUpper() == "FEB.")
                 CLIresult = "02";
-            else if (data.ToUpper() == "Mar.")
+            else if (data.ToUpper() == "MAR.")
                 CLIresult = "03";
-            else if (data.ToUpper() == "Apl.")
+            else if (data.ToUpper() == "APL.")
                 CLIresult = "04";
-            else if (data.ToUpper() == "May.")
+            else if (data.ToUpper() == "MAY.")
                 CLIresult = "05";
-            else if (data.ToUpper() == "Jun.")
+            else if (data.ToUpper() == "JUN.")
                 CLIresult = "06";
-            else if (data.ToUpper() == "Jul.")
+            else if (data.ToUpper() == "JUL.")
                 CLIresult = "07";
-            else if (data.ToUpper() == "Aug.")
+            else if (data.ToUpper() == "AUG.")
                 CLIresult = "08";
-            else if (data.ToUpper() == "Sep.")
+            else if (data.ToUpper() == "SEP.")
                 CLIresult = "09";
-            else if (data.ToUpper() == "Oct.")
+            else if (data.ToUpper() == "OCT.")
                 CLIresult = "0A";
-            else if (data.ToUpper() == "Nov.")
+            else if (data.ToUpper() == "NOV.")
                 CLIresult = "0B";
-            else if (data.ToUpper() == "Dec.")
+            else if (data.ToUpper() == "DEC.")
                 CLIresult = "0C";
             else if (data.ToUpper() == "ff")
                 CLIresult = "";
@@ -385,7 +385,7 @@ namespace ControlLibrary_DOTNET.Features
                 CLIresult = "03";
             else if (data.ToUpper() == "4")
                 CLIresult = "04";
-            else if (data.ToUpper() == "Last")
+            else if (data.ToUpper() == "LAST")
                 CLIresult = "05";
             return CLIresult;
         }
@@ -398,19 +398,19 @@ namespace ControlLibrary_DOTNET.Features
             // The inverse of the weekday mapping. Sunday is "00".
             string CLIresult = null;
 
-            if (data.ToUpper() == "Sun.")
+            if (data.ToUpper() == "SUN.")
                 CLIresult = "00";
-            else if (data.ToUpper() == "Mon.")
+            else if (data.ToUpper() == "MON.")
                 CLIresult = "01";
-            else if (data.ToUpper() == "Tue.")
+            else if (data.ToUpper() == "TUE.")
                 CLIresult = "02";
-            else if (data.ToUpper() == "Wed.")
+            else if (data.ToUpper() == "WED.")
                 CLIresult = "03";
-            else if (data.ToUpper() == "Thu.")
+            else if (data.ToUpper() == "THU.")
                 CLIresult = "04";
-            else if (data.ToUpper() == "Fri.")
+            else if (data.ToUpper() == "FRI.")
                 CLIresult = "05";
-            else if (data.ToUpper() == "Sat.")
+            else if (data.ToUpper() == "SAT.")
                 CLIresult = "06";
             return CLIresult;
         }
