@@ -474,14 +474,14 @@ namespace ControlLibrary_DOTNET.Features
 
         /// <summary>
         /// The list is fixed and does not depend on req or the model. It has one element holding
-        /// start and off, in that order.
+        /// end and off, in that order.
         /// </summary>
         public static object GetParameters(MDMControlRequest req)
         {
-            // 0 -- start  1 --- off
+            // 0 -- end  1 --- off
             IList<IList<string>> retVal = new List<IList<string>>();
             IList<string> tempResult = new List<string>();
-            tempResult.Add("TXT_START");
+            tempResult.Add("TXT_END");
             tempResult.Add("TXT_OFF");
             retVal.Add(tempResult);
             return retVal;
