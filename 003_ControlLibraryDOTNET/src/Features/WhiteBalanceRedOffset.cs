@@ -1001,9 +1001,8 @@ namespace ControlLibrary_DOTNET.Features
                 }
                 else
                 {
-                    // Assigning null earlier has no matching new list, so this Add throws
-                    // NullReferenceException. The empty catch swallows it, and result then holds a
-                    // null entry.
+                    // A new list replaces the null, and the full 0 to 127 range is added to it.
+                    commandList = new List<string>();
                     for (int num = 0; num < 128; num++)
                         commandList.Add(num.ToString());
                 }
