@@ -167,8 +167,8 @@ namespace SuperSignControl.DotnetLib.Features
 
         /// <summary>
         /// Reverse of ConvertAspectRatioCLIToMDM, case-insensitive. Both TXT_ORIGINAL and
-        /// TXT_ORIGINAL_ARC map to 06; "16:9/TXT_FULL" maps to 02 while the bare TXT_FULL has no
-        /// mapping. Unknown names return null, which makes Helper throw on data.Length.
+        /// TXT_ORIGINAL_ARC map to 06; "16:9/TXT_FULL" maps to 02 and the bare TXT_FULL maps to
+        /// 82. Unknown names return null, which makes Helper throw on data.Length.
         /// </summary>
         private static string ConvertAspectRatioMDMToCLI(string data)
         {
@@ -176,6 +176,7 @@ namespace SuperSignControl.DotnetLib.Features
             if (data.ToUpper() == "4:3") { str = "01"; }
 
             else if (data.ToUpper() == "16:9/TXT_FULL") { str = "02"; }
+            else if (data.ToUpper() == "TXT_FULL") { str = "82"; }
             else if (data.ToUpper() == "TXT_ZOOM") { str = "04"; }
             else if (data.ToUpper() == "TXT_ZOOM2") { str = "05"; }
             else if (data.ToUpper() == "TXT_ORIGINAL") { str = "06"; }
