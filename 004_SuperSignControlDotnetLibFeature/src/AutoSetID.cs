@@ -83,11 +83,11 @@ namespace SuperSignControl.DotnetLib.Features
                             strreuslt = substrings[i];
                         }
                     }
-                    // "NA" or "0" means the model has no option. The list is nulled, and only the
+                    // "NA" or "0" means the model has no option. The list is left empty, and only the
                     // LV75A, LV77A and LV35A checks below can still add to it.
                     if (strreuslt.Contains("NA") || strreuslt.ToString() == "0")
                     {
-                        lstreq = null;
+                        lstreq.Clear();
                         hastoi3precsc = false;
                     }
                     else
@@ -100,7 +100,7 @@ namespace SuperSignControl.DotnetLib.Features
                 }
             }
             // These model names add a fixed option whatever the file said. If the file had said
-            // "NA" or "0", the list is already null and this Add throws.
+            // "NA" or "0", the list is still empty and holds only this option.
             if (req.ModelName.Contains("LV75A") || req.ModelName.Contains("LV77A"))
             {
                 lstreq.Add("AutoSetID1");
