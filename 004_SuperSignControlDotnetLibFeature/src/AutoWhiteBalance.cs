@@ -60,7 +60,7 @@ namespace SuperSignControl.DotnetLib.Features
             else if (data.Substring(0, 2) == "50")
             {
                 string reslut = data.Substring(3);
-                byte[] lstwbtypebig = new byte[3 + reslut.Length * 2];
+                byte[] lstwbtypebig = new byte[5];
                 lstwbtypebig[0] = 0x35;
                 lstwbtypebig[1] = 0x30;
                 lstwbtypebig[2] = 0x20;
