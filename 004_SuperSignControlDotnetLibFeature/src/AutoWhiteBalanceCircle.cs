@@ -48,9 +48,9 @@ namespace SuperSignControl.DotnetLib.Features
             string line;
             while ((line = sr.ReadLine()) != null)
             {
-                // The match is on "tc" without a colon, so any line containing those letters
-                // counts.
-                if (line.Contains("tc"))
+                // The match is on "tc" with its colon, so only lines naming this command
+                // count.
+                if (line.Contains("tc:"))
                 {
                     StringBuilder sb = new StringBuilder();
                     string strreuslt = "";
@@ -67,7 +67,7 @@ namespace SuperSignControl.DotnetLib.Features
                     {
                         lstreq = null;
                     }
-                    else
+                    else if (lstreq != null)
                     {
                         lstreq.Add("AUTO_WHITEBALANCE");
                     }
