@@ -730,9 +730,9 @@ namespace SuperSignControl.DotnetLib.Features
                                                 if (i == 0)
                                                 {
                                                     // A code outside 00–64 converts to null, and
-                                                    // int.Parse then throws. The inner catch swallows
-                                                    // that, so the list may end up empty or partly
-                                                    // filled.
+                                                    // int.Parse then throws. The inner catch passes
+                                                    // that on, and the outer catch falls back to the
+                                                    // full 0–100 range.
                                                     minValue = int.Parse(ConvertBacklightCLIToMDM(strreuslt.Substring(i, 2)));
                                                 }
                                                 else
@@ -745,9 +745,9 @@ namespace SuperSignControl.DotnetLib.Features
                                     }
                                 }
 
-                                // With no "mg:" line, both bounds stay at -1 and the loop adds
-                                // "-1" as the only level.
-                                if (lstreq != null)
+                                // With no "mg:" line, both bounds stay at -1 and the full
+                                // 0–100 range is used instead.
+                                if (lstreq != null && minValue >= 0)
                                 {
                                     for (; minValue <= maxValue; minValue++)
                                     {
@@ -766,6 +766,7 @@ namespace SuperSignControl.DotnetLib.Features
 
                             catch
                             {
+                                throw;
                             }
                         }
                         else
