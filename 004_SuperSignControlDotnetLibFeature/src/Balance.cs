@@ -800,7 +800,8 @@ namespace SuperSignControl.DotnetLib.Features
             // directory, not under the assembly's folder. For example, model "X1" reads cmd\X1.cmd
             // relative to the working directory. A missing file makes the StreamReader constructor
             // throw.
-            StreamReader sr = new StreamReader(Directory.GetCurrentDirectory() + @"\cmd" + "\\" + req.ModelName + ".cmd");
+            using (StreamReader sr = new StreamReader(Directory.GetCurrentDirectory() + @"\cmd" + "\\" + req.ModelName + ".cmd"))
+            {
             string line;
             while ((line = sr.ReadLine()) != null)
             {
@@ -836,7 +837,7 @@ namespace SuperSignControl.DotnetLib.Features
                         // this null.
                         l = null;
                     }
-                    else
+                    else if (l != null)
                     {
                         // Labels are added in code order, so the label at position i corresponds
                         // to code i. TXT_LEFT50 is at index 0 (code 00), "0" at index 50 (code
@@ -948,6 +949,7 @@ namespace SuperSignControl.DotnetLib.Features
                         l.Add("TXT_RIGHT50");
                     }
                 }
+            }
             }
             // The inner list is wrapped in an outer list of exactly one element whatever the file
             // held. Callers read element zero for the balance choices.
