@@ -696,8 +696,9 @@ namespace SuperSignControl.DotnetLib.Features
                 {
                     // The command file is read from "cmd\<ModelName>.cmd" under the process
                     // working directory.
-                    StreamReader file =
-                        new StreamReader(Directory.GetCurrentDirectory() + @"\cmd" + @"\" + request.ModelName + ".cmd");
+                    using (StreamReader file =
+                        new StreamReader(Directory.GetCurrentDirectory() + @"\cmd" + @"\" + request.ModelName + ".cmd"))
+                    {
                     string line;
                     int iFrom = -1;
                     int iTo = -1;
@@ -761,6 +762,7 @@ namespace SuperSignControl.DotnetLib.Features
                             values.Add(i.ToString());
                         }
                     }
+                    }
                 }
                 catch
                 {
@@ -773,8 +775,9 @@ namespace SuperSignControl.DotnetLib.Features
                 {
                     // This block is identical to the "01"/"06" branch. Keep the two in step when
                     // changing the file format.
-                    StreamReader file =
-                        new StreamReader(Directory.GetCurrentDirectory() + @"\cmd" + @"\" + request.ModelName + ".cmd");
+                    using (StreamReader file =
+                        new StreamReader(Directory.GetCurrentDirectory() + @"\cmd" + @"\" + request.ModelName + ".cmd"))
+                    {
                     string line;
                     int iFrom = -1;
                     int iTo = -1;
@@ -825,6 +828,7 @@ namespace SuperSignControl.DotnetLib.Features
                             values.Add(i.ToString());
                         }
                     }
+                    }
                 }
                 catch
                 {
@@ -836,8 +840,9 @@ namespace SuperSignControl.DotnetLib.Features
                 try
                 {
                     // webOS models read the same "ki:" range format from the same command file.
-                    StreamReader file =
-                        new StreamReader(Directory.GetCurrentDirectory() + @"\cmd" + @"\" + request.ModelName + ".cmd");
+                    using (StreamReader file =
+                        new StreamReader(Directory.GetCurrentDirectory() + @"\cmd" + @"\" + request.ModelName + ".cmd"))
+                    {
                     string line;
                     int iFrom = -1;
                     int iTo = -1;
@@ -888,6 +893,7 @@ namespace SuperSignControl.DotnetLib.Features
                             values.Add(i.ToString());
                         }
                     }
+                    }
                 }
                 catch
                 {
@@ -920,8 +926,9 @@ namespace SuperSignControl.DotnetLib.Features
                 {
                     // Any platform not listed above falls back to reading the "ki:" range from the
                     // model's command file.
-                    StreamReader file =
-                        new StreamReader(Directory.GetCurrentDirectory() + @"\cmd" + @"\" + request.ModelName + ".cmd");
+                    using (StreamReader file =
+                        new StreamReader(Directory.GetCurrentDirectory() + @"\cmd" + @"\" + request.ModelName + ".cmd"))
+                    {
                     string line;
                     int iFrom = -1;
                     int iTo = -1;
@@ -973,6 +980,7 @@ namespace SuperSignControl.DotnetLib.Features
                         {
                             values.Add(i.ToString());
                         }
+                    }
                     }
                 }
                 catch
