@@ -743,9 +743,9 @@ namespace SuperSignControl.DotnetLib.Features
                     }
                     else
                     {
-                        // This branch runs only when listParameters is null, so the first Add
-                        // throws and the catch swallows it. In that case the outer list holds one
-                        // null element.
+                        // This branch runs only when listParameters is null, so a new list is
+                        // created and filled with the full range "0".."100".
+                        listParameters = new List<string>();
                         for (int c = 0; c <= 100; c++)
                         {
                             listParameters.Add(c.ToString());
