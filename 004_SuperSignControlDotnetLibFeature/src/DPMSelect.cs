@@ -15,8 +15,8 @@ namespace SuperSignControl.DotnetLib.Features
 
         private static string _commandCode = "fj";
         /// <summary>
-        /// Nothing in this class assigns this, so the four-model branches below match only when it
-        /// equals one of those names; as shown, the timing list is the path used.
+        /// This is set from the request's model name, so the four-model branches below match only
+        /// when it equals one of those names; otherwise the timing list is the path used.
         /// </summary>
         private static string _modelName = string.Empty;
         private static string cliData = string.Empty;
@@ -25,6 +25,7 @@ namespace SuperSignControl.DotnetLib.Features
         {
             // A read sends "ff" as the data; a set sends the converted two-digit code, or null if
             // the setting text is not recognised.
+            _modelName = request.ModelName;
             cliData = (request.Command == MDMControlCommand.SetValue) ? ConvertDPMSelectMDMToCLI(request.Settings) : "ff";
             return Helper.HandleRequest(request, _commandCode, cliData);
         }
@@ -122,6 +123,7 @@ namespace SuperSignControl.DotnetLib.Features
         {
             IList<IList<string>> parameters = new List<IList<string>>();
             IList<string> values = new List<string>();
+            _modelName = req.ModelName;
 
             // This list names "84WT70" where the converters name "84WT70PS", so the two checks do
             // not pick the same models.
