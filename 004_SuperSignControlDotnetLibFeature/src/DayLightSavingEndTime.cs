@@ -522,7 +522,7 @@ namespace SuperSignControl.DotnetLib.Features
             //DEFAULT SETTINGS MODE AT DAYLIGHT END TIME
             List<IList<String>> listsList = new List<IList<string>>();
             IList<string> list = new List<string>();
-            list.Add("TXT_START");
+            list.Add("TXT_END");
             list.Add("TXT_OFF");
             listsList.Add(list);
             return listsList;
