@@ -394,7 +394,7 @@ namespace SuperSignControl.DotnetLib.Features
         /// <summary>
         /// Reads "cmd\&lt;model&gt;.cmd" under the current working directory and returns one list
         /// holding the selectable input names. The file is not wrapped in try/catch, so a missing
-        /// file throws, unlike the other features. The reader is never disposed.
+        /// file throws, unlike the other features. The reader is disposed once reading ends.
         /// </summary>
         public static Object GetParameters(MDMControlRequest req)
         {
@@ -402,8 +402,8 @@ namespace SuperSignControl.DotnetLib.Features
             IList<string> properties = new List<string>();
             _modelName = req.ModelName;
             _platForm = req.Platform;
-            System.IO.StreamReader myFile = new System.IO.StreamReader(System.IO.Directory.GetCurrentDirectory() + @"\cmd" + @"\" + req.ModelName + ".cmd");
             string myString;
+            using (System.IO.StreamReader myFile = new System.IO.StreamReader(System.IO.Directory.GetCurrentDirectory() + @"\cmd" + @"\" + req.ModelName + ".cmd"))
             while ((myString = myFile.ReadLine()) != null)
             {
                 // Contains matches "xb:" anywhere in the line, and every matching line appends to
