@@ -672,8 +672,8 @@ namespace SuperSignControl.DotnetLib.Features
             _platform = request.Platform;
             try
             {
-                StreamReader sr = new StreamReader(Directory.GetCurrentDirectory() + @"\cmd" + @"\" + request.ModelName + ".cmd");
                 string line;
+                using (StreamReader sr = new StreamReader(Directory.GetCurrentDirectory() + @"\cmd" + @"\" + request.ModelName + ".cmd"))
                 while ((line = sr.ReadLine()) != null)
                 {
                     
