@@ -1007,9 +1007,9 @@ namespace SuperSignControl.DotnetLib.Features
                 }
                 else
                 {
-                    // This is the "NA" branch, where redOffsetArr is null, so Add throws
-                    // NullReferenceException. The catch swallows it and a null entry goes into the
-                    // result.
+                    // This is the "NA" branch, where redOffsetArr is null, so a new list is
+                    // created and filled with every value from 0 to 127.
+                    redOffsetArr = new List<string>();
                     for (int j = 0; j < 128; j++)
                     {
                         redOffsetArr.Add(j.ToString());
