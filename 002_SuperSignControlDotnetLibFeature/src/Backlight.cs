@@ -730,7 +730,7 @@ namespace SuperSignControl.DotnetLib.Features
                             {
                                 // The range is inclusive. For example start 10 and end 100 adds
                                 // "A" through "64".
-                                while (start <= end)
+                                while (start >= 0 && start <= end)
                                 {
                                     paramList1.Add(start.ToString("X"));
                                     start++;

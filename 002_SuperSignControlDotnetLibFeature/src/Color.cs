@@ -764,7 +764,7 @@ namespace SuperSignControl.DotnetLib.Features
                         // If the lower limit is above the upper limit, nothing is added.
                         if (colorParameters != null)
                         {
-                            while (lowerlimit <= upperlimit)
+                            while (lowerlimit >= 0 && lowerlimit <= upperlimit)
                             {
                                 // The limits were stored as decimal, so "X" converts them back to
                                 // hex in the same unpadded form as the default list.
@@ -829,7 +829,7 @@ namespace SuperSignControl.DotnetLib.Features
                         }
                         if (colorParameters != null)
                         {
-                            while (lowerlimit <= upperlimit)
+                            while (lowerlimit >= 0 && lowerlimit <= upperlimit)
                             {
                                 colorParameters.Add(lowerlimit.ToString("X"));
                                 lowerlimit++;
@@ -890,7 +890,7 @@ namespace SuperSignControl.DotnetLib.Features
                         }
                         if (colorParameters != null)
                         {
-                            while (lowerlimit <= upperlimit)
+                            while (lowerlimit >= 0 && lowerlimit <= upperlimit)
                             {
                                 colorParameters.Add(lowerlimit.ToString("X"));
                                 lowerlimit++;
@@ -967,7 +967,7 @@ namespace SuperSignControl.DotnetLib.Features
                         }
                         if (colorParameters != null)
                         {
-                            while (lowerlimit <= upperlimit)
+                            while (lowerlimit >= 0 && lowerlimit <= upperlimit)
                             {
                                 colorParameters.Add(lowerlimit.ToString("X"));
                                 lowerlimit++;

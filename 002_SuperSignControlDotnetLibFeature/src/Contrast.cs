@@ -702,8 +702,8 @@ namespace SuperSignControl.DotnetLib.Features
                 sr = new StreamReader(path + "\\" + req.ModelName + ".cmd");
 
                 string line;
-                // Minus one on both means no range has been read. With no "kg:" line, the loop
-                // below adds the single value -1, written "FFFFFFFF".
+                // Minus one on both means no range has been read. With no "kg:" line, min stays
+                // -1 and the loop below adds nothing.
                 int min = -1;
                 int max = -1;
 
@@ -757,7 +757,7 @@ namespace SuperSignControl.DotnetLib.Features
                 {
                     // Adds every level from min to max inclusive. A field with a single pair
                     // leaves max at -1, so nothing is added.
-                    while (!(min > max))
+                    while (min >= 0 && !(min > max))
                     {
                         values.Add(min.ToString("X"));
                         min++;

@@ -1768,7 +1768,7 @@ namespace SuperSignControl.DotnetLib.Features
                     // This lists every integer from minimum to maximum inclusive, so "0A64" yields
                     // 91 entries, "10" through "100". If maximum is below minimum, nothing is
                     // added.
-                    while (minimum <= maximum)
+                    while (minimum >= 0 && minimum <= maximum)
                     {
                         list.Add(minimum.ToString());
                         minimum++;

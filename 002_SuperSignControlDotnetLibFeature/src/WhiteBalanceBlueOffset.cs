@@ -928,8 +928,8 @@ namespace SuperSignControl.DotnetLib.Features
                  var modelPath = (req.CmdPath == "") ? Directory.GetCurrentDirectory() + @"\cmd": req.CmdPath;
                  StreamReader sr = new StreamReader(modelPath + @"\" + req.ModelName + ".cmd");
                  string line;
-                 // -1 marks "no range found". If no line matches, min and max stay equal at -1,
-                 // and the loop below adds the single entry "-1".
+                 // -1 marks "no range found". If no line matches, min stays -1 and the loop below
+                 // adds nothing.
                  int rangeMinVal = -1; 
                  int rangeMaxVal = -1;
                  while ((line = sr.ReadLine()) != null)
@@ -996,7 +996,7 @@ namespace SuperSignControl.DotnetLib.Features
                  {
                      // Expands the range inclusively. For example, min 0 and max 3 give "0", "1",
                      // "2", "3". If min is greater than max, the list stays empty.
-                     while (rangeMinVal <= rangeMaxVal)
+                     while (rangeMinVal >= 0 && rangeMinVal <= rangeMaxVal)
                      {
                          parametersValues.Add(rangeMinVal.ToString());
                          rangeMinVal++;

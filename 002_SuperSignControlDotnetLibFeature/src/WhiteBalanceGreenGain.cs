@@ -2246,8 +2246,8 @@ namespace SuperSignControl.DotnetLib.Features
                 // exception.
                 StreamReader sr = new StreamReader(cmd_path + "\\" + req.ModelName + ".cmd");
                 string text;
-                // Both bounds start at -1. If no "jn:" line is found they stay equal, so the range
-                // loop below adds the single entry "-1".
+                // Both bounds start at -1. If no "jn:" line is found, start stays -1 and the range
+                // loop below adds nothing.
                 int start = -1, end = -1;
                 // Every line is scanned, and there is no early exit. If several lines contain
                 // "jn:", the last one's bounds win, because start and end are overwritten each
@@ -2303,7 +2303,7 @@ namespace SuperSignControl.DotnetLib.Features
                 {
                     // Both ends are included, so a field of "00FE" yields 255 entries, from "0" to
                     // "254".
-                    while (start <= end)
+                    while (start >= 0 && start <= end)
                     {
                         color_values.Add(start.ToString());
                         start++;

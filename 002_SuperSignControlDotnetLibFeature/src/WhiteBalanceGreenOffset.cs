@@ -465,11 +465,11 @@ namespace SuperSignControl.DotnetLib.Features
 
 				}
 				// This builds min through max inclusive as decimal strings. If no "sy:" line was
-				// found, min and max stay -1, and the list is the single value "-1". If min is
+				// found, min stays -1, and the list stays empty. If min is
 				// greater than max, the list is empty.
 				if (paramList != null)
 				{
-					while (min <= max)
+					while (min >= 0 && min <= max)
 					{
 						paramList.Add(min.ToString());
 						min++;

@@ -1748,8 +1748,8 @@ namespace SuperSignControl.DotnetLib.Features
                 {
                     // Fills the range min to max inclusive, one decimal string per step. For
                     // example, min 0 and max 100 add "0" through "100", which is 101 entries. If
-                    // no "jm:" line was found, both stay -1 and a single "-1" is added.
-                    while (!(min > max))
+                    // no "jm:" line was found, min stays -1 and nothing is added.
+                    while (min >= 0 && !(min > max))
                     {
                         commandValues.Add(min.ToString());
                         ++min;

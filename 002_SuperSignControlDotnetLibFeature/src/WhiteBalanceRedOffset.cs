@@ -999,12 +999,11 @@ namespace SuperSignControl.DotnetLib.Features
                         }
                     }
                 }
-                // If no "sx:" line was found, starting and ending both stay at -1, so the loop
-                // adds "-1" as the only value.
+                // If no "sx:" line was found, starting stays at -1, so the loop adds nothing.
                 if (WBRedOffsetString != null)
                 {
                     // Both bounds are included, e.g. 0 and 100 give 101 entries "0" to "100".
-                    while (starting <= ending)
+                    while (starting >= 0 && starting <= ending)
                     {
                         WBRedOffsetString.Add(starting.ToString());
                         starting++;
