@@ -166,6 +166,8 @@ namespace SuperSignControl.DotnetLib.Features
                 returnValue = "01";
             else if (data.ToUpper() == "FULL (16:9)")
                 returnValue = "02";
+            else if (data.ToUpper() == "FULL")
+                returnValue = "82";
             else if (data.ToUpper() == "ZOOM")
                 returnValue = "04";
             else if (data.ToUpper() == "ZOOM 2")
