@@ -90,7 +90,6 @@ namespace SuperSignControl.DotnetLib.Features
                     // for this model.
                     if (comand.Contains("NA") || comand.ToString() == "0")
                     {
-                        paramList1 = null;
                         checkIsValid = false;
                         break;
                     }
