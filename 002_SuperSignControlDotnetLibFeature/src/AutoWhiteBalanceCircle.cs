@@ -67,7 +67,7 @@ namespace SuperSignControl.DotnetLib.Features
                     // Unlike the other features, the "NA" check here is case-sensitive.
                     if (comand.Contains("NA"))
                         paramList1 = null;
-                    else
+                    else if (paramList1 != null)
                     {
                         paramList1.Add("AUTO_WHITEBALANCE");
                     }

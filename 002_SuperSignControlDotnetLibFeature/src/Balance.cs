@@ -622,7 +622,7 @@ namespace SuperSignControl.DotnetLib.Features
                     // count.
                     if (data.Contains("NA"))
                         subresults = null;
-                    else
+                    else if (subresults != null)
                     {
                         // Entries are device hex codes, not user levels, in order from L50 to R50.
                         // Index i holds the hex form of i: index 0 is "00", index 50 is "32"
