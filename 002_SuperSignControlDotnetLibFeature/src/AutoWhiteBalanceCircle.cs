@@ -50,9 +50,8 @@ namespace SuperSignControl.DotnetLib.Features
             string user;
             while ((user = sr.ReadLine()) != null)
             {
-                // The match is on "tc" with no colon, so any line containing those two letters
-                // counts.
-                if (user.Contains("tc"))
+                // The match is on "tc" with its colon, so only lines naming this command count.
+                if (user.Contains("tc:"))
                 {
                     StringBuilder sb = new StringBuilder();
                     string comand = "";

@@ -65,9 +65,9 @@ namespace SuperSignControl.DotnetLib.Features
                 string str;
                 while ((str = sr.ReadLine()) != null)
                 {
-                    // Any line containing "kl" anywhere matches, and unlike PictureMode the loop
+                    // Any line containing "kl:" anywhere matches, and unlike PictureMode the loop
                     // does not stop, so a later matching line can add more codes or null the list.
-                    if (str.Contains("kl"))
+                    if (str.Contains("kl:"))
                     {
                         StringBuilder input1 = new StringBuilder();
                         string value2 = "";

@@ -1352,9 +1352,9 @@ namespace SuperSignControl.DotnetLib.Features
                 string line;
                 while ((line = sr.ReadLine()) != null)
                 {
-                    // Any line containing the text "fe" is checked, wherever that text appears in
+                    // Any line containing the text "fe:" is checked, wherever that text appears in
                     // the line.
-                    if (line.Contains("fe"))
+                    if (line.Contains("fe:"))
                     {
                         StringBuilder storeLine = new StringBuilder();
 

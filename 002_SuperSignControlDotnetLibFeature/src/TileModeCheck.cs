@@ -85,9 +85,8 @@ namespace SuperSignControl.DotnetLib.Features {
                 string ln;
                 while ((ln = file.ReadLine()) != null)
                 {
-                    // Matches "dz" anywhere in the line. No colon is required here, unlike the
-                    // other tile settings.
-                    if (ln.Contains("dz"))
+                    // Matches "dz:" anywhere in the line, like the other tile settings.
+                    if (ln.Contains("dz:"))
                     {
                         StringBuilder checksum = new StringBuilder();
                         string value = "";

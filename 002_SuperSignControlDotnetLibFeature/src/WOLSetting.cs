@@ -86,9 +86,9 @@ namespace SuperSignControl.DotnetLib.Features
 
                 while ((line = cmdfile.ReadLine()) != null)
                 {
-                    // The match is on "fw" without a colon, so any line containing those letters
-                    // anywhere is picked up, and the first matching line that is not NA wins.
-                    if (line.Contains("fw"))
+                    // The match is on "fw:" anywhere in the line, and the first matching line that
+                    // is not NA wins.
+                    if (line.Contains("fw:"))
                     {
                         StringBuilder WOLSetting = new StringBuilder();
                         string hexValue = "";
