@@ -60,7 +60,7 @@ namespace SuperSignControl.DotnetLib.Features
             else if (data.Substring(0, 2) == "50")//"50 IP Control for System Block"
             {
                 string strData = data.Substring(3);
-                byte[] byteResult = new byte[3 + strData.Length * 2];
+                byte[] byteResult = new byte[5];
                 byteResult[0] = 0x35;//'5'
                 byteResult[1] = 0x30;//0
                 byteResult[2] = 0x20;//' '
@@ -89,10 +89,9 @@ namespace SuperSignControl.DotnetLib.Features
                 string[] sArray = strData.Split(' ');
                 var arrayCount = sArray.Length;
 
-                // The buffer assumes every token has five characters. For example, two tokens give
-                // 3 + 20 + 1 = 24 bytes. Shorter tokens leave zero bytes at the end, and longer
-                // ones throw IndexOutOfRangeException.
-                byte[] byteResult = new byte[3 + 2 * 5 * arrayCount + (arrayCount - 1)];//2byte(15 변화가정) * 5 + 공백 (arrayCount - 1)개
+                // Each character of a token takes two bytes, plus one space between tokens. For
+                // example, two tokens of five characters give 3 + 20 + 1 = 24 bytes.
+                byte[] byteResult = new byte[3 + 2 * Encoding.ASCII.GetByteCount(strData) - (arrayCount - 1)];
                 byteResult[0] = 0x33;//'3'
                 byteResult[1] = 0x30;//0
                 byteResult[2] = 0x20;//' '

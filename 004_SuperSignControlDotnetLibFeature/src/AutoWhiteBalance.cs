@@ -87,10 +87,9 @@ namespace SuperSignControl.DotnetLib.Features
                 string[] arraydatasplit = data.Substring(3).Split(splitchars);
                 int lengthdatasplist = arraydatasplit.Length;
                 int locationindex = 0;
-                // Sizing assumes each field is exactly 5 ASCII characters, giving 10 hex bytes.
-                // Two fields give 3 + 20 + 1 = 24 bytes. A longer field overflows, and a shorter
-                // one leaves zero bytes at the end.
-                byte[] result111 = new byte[3 + 10 * lengthdatasplist + (lengthdatasplist - 1)];
+                // Each ASCII character of a field gives 2 hex bytes, plus one space between
+                // fields. Two fields of 5 characters give 3 + 20 + 1 = 24 bytes.
+                byte[] result111 = new byte[3 + 2 * Encoding.ASCII.GetByteCount(data.Substring(3)) - (lengthdatasplist - 1)];
                 result111[0] = 0x33;
                 result111[1] = 0x30;
                 result111[2] = 0x20;
