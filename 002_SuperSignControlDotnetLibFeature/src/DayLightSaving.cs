@@ -323,14 +323,14 @@ namespace SuperSignControl.DotnetLib.Features
         }
 
         /// <summary>
-        /// Each case is compared with the input after upper-casing, so a label that holds
-        /// lower-case letters can only match input that is also upper-cased.
+        /// Each case is compared with the input after upper-casing, so "Jan." and "JAN." both
+        /// match.
         /// </summary>
         private static string ConvertDayLightSavingMonthMDMToCLI(string data)
         {
             string convertData = null;
 
-            if (data.ToUpper() == "Jan.") convertData = "01"; else if (data.ToUpper() == "Feb.") convertData = "02"; else if (data.ToUpper() == "Mar.") convertData = "03"; else if (data.ToUpper() == "Apl.") convertData = "04"; else if (data.ToUpper() == "May.") convertData = "05"; else if (data.ToUpper() == "Jun.") convertData = "06"; else if (data.ToUpper() == "Jul.") convertData = "07"; else if (data.ToUpper() == "Aug.") convertData = "08"; else if (data.ToUpper() == "Sep.") convertData = "09"; else if (data.ToUpper() == "Oct.") convertData = "0A"; else if (data.ToUpper() == "Nov.") convertData = "0B"; else if (data.ToUpper() == "Dec.") convertData = "0C"; else if (data.ToUpper() == "ff") convertData = "";
+            if (data.ToUpper() == "JAN.") convertData = "01"; else if (data.ToUpper() == "FEB.") convertData = "02"; else if (data.ToUpper() == "MAR.") convertData = "03"; else if (data.ToUpper() == "APL.") convertData = "04"; else if (data.ToUpper() == "MAY.") convertData = "05"; else if (data.ToUpper() == "JUN.") convertData = "06"; else if (data.ToUpper() == "JUL.") convertData = "07"; else if (data.ToUpper() == "AUG.") convertData = "08"; else if (data.ToUpper() == "SEP.") convertData = "09"; else if (data.ToUpper() == "OCT.") convertData = "0A"; else if (data.ToUpper() == "NOV.") convertData = "0B"; else if (data.ToUpper() == "DEC.") convertData = "0C"; else if (data.ToUpper() == "FF") convertData = "";
 
             return convertData;
         }
@@ -339,7 +339,7 @@ namespace SuperSignControl.DotnetLib.Features
         {
             string convertData = null;
 
-            if (data.ToUpper() == "1st") convertData = "01"; else if (data.ToUpper() == "2nd") convertData = "02"; else if (data.ToUpper() == "3rd") convertData = "03"; else if (data.ToUpper() == "4th") convertData = "04"; else if (data.ToUpper() == "Last") convertData = "05";
+            if (data.ToUpper() == "1ST") convertData = "01"; else if (data.ToUpper() == "2ND") convertData = "02"; else if (data.ToUpper() == "3RD") convertData = "03"; else if (data.ToUpper() == "4TH") convertData = "04"; else if (data.ToUpper() == "LAST") convertData = "05";
 
             return convertData;
         }
@@ -348,7 +348,7 @@ namespace SuperSignControl.DotnetLib.Features
         {
             string convertData = null;
 
-            if (data.ToUpper() == "Sun.") convertData = "00"; else if (data.ToUpper() == "Mon.") convertData = "01"; else if (data.ToUpper() == "Tue.") convertData = "02"; else if (data.ToUpper() == "Wed.") convertData = "03"; else if (data.ToUpper() == "Thu.") convertData = "04"; else if (data.ToUpper() == "Fri.") convertData = "05"; else if (data.ToUpper() == "Sat.") convertData = "06"; 
+            if (data.ToUpper() == "SUN.") convertData = "00"; else if (data.ToUpper() == "MON.") convertData = "01"; else if (data.ToUpper() == "TUE.") convertData = "02"; else if (data.ToUpper() == "WED.") convertData = "03"; else if (data.ToUpper() == "THU.") convertData = "04"; else if (data.ToUpper() == "FRI.") convertData = "05"; else if (data.ToUpper() == "SAT.") convertData = "06"; 
 
             return convertData;
         }

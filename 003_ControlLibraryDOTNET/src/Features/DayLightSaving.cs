@@ -363,7 +363,7 @@ namespace ControlLibrary_DOTNET.Features
                 CLIresult = "0B";
             else if (data.ToUpper() == "DEC.")
                 CLIresult = "0C";
-            else if (data.ToUpper() == "ff")
+            else if (data.ToUpper() == "FF")
                 CLIresult = "";
 
             return CLIresult;
