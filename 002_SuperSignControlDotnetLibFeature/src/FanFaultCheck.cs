@@ -136,10 +136,10 @@ namespace SuperSignControl.DotnetLib.Features
                             tempDW = results[i];
                     }
                     // "NA" makes the list null, so the outer list holds a null entry, and a later
-                    // "dw:" line would then throw on Add.
+                    // "dw:" line leaves it null.
                     if (tempDW.Contains("NA"))
                         values1 = null;
-                    else
+                    else if (values1 != null)
                     {
                         // Splits the value into two-character codes. An odd length throws on the
                         // final Substring. Both branches add the same thing.

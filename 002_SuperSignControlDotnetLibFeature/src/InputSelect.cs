@@ -20,10 +20,11 @@ namespace SuperSignControl.DotnetLib.Features
         /// </summary>
         private static Dictionary<string, string> _cachedValue = new Dictionary<string, string>();
         /// <summary>
-        /// Static fields, so each request overwrites the values for every caller. Concurrent
-        /// requests for different models share them.
+        /// Per-thread fields, so concurrent requests for different models each keep their own.
         /// </summary>
+        [ThreadStatic]
         private static string _modelName=string.Empty;
+        [ThreadStatic]
         private static string _platForm = string.Empty;
         /// <summary>
         /// Chooses the translation table by model name before sending. The check is an exact,
@@ -358,10 +359,10 @@ namespace SuperSignControl.DotnetLib.Features
                                 option = strlist[i];
                         }
                         // A value that contains "NA" makes the list null. A later matching line
-                        // would then throw on Add.
+                        // leaves it null.
                         if (option.Contains("NA"))
                         { parameters = null; }
-                        else
+                        else if (parameters != null)
                         {
                             if (_modelName== "55WV70MD")
                             {
