@@ -17,12 +17,14 @@ namespace SuperSignControl.DotnetLib.Features
         /// </summary>
         private static string _commandCode = "fj";
         /// <summary>
-        /// Static fields are shared by every request and every display this class handles.
+        /// Per-thread field: each thread keeps the model of the request it is handling.
         /// </summary>
+        [ThreadStatic]
         static string _modelName = string.Empty;
         /// <summary>
-        /// Static field shared across calls, so concurrent requests overwrite each other's payload.
+        /// Per-thread field, so concurrent requests keep their own payload.
         /// </summary>
+        [ThreadStatic]
         static string cliData = string.Empty;
         /// <summary>
         /// Any command other than SetValue sends "ff" as the read form of the "fj" command.

@@ -12,14 +12,16 @@ namespace SuperSignControl.DotnetLib.Features
     {
         #region Constants
         static string _commandCode = "dy";
+        [ThreadStatic]
         static string _platForm = string.Empty;
+        [ThreadStatic]
         static bool _isWebOS = false;
         #endregion
 
         #region Main program
         /// <summary>
-        /// The platform and webOS flag are kept in static fields for ConvertSoundModeCLIToMDM to
-        /// use. Concurrent requests share them, so the last request to arrive wins.
+        /// The platform and webOS flag are kept in per-thread fields for ConvertSoundModeCLIToMDM
+        /// to use, so concurrent requests each keep their own.
         /// </summary>
         public static string HandleRequest(MDMControlRequest request)
         {
@@ -53,7 +55,7 @@ namespace SuperSignControl.DotnetLib.Features
                 case "06":
                     val = "VIVID"; break;
                 case "07":
-                    // This reads the static _platForm, so a null platform from the last request
+                    // This reads _platForm, so a null platform from this thread's last request
                     // makes Equals throw here.
                     if (_platForm.Equals("13"))
                         val = "Clear Voice III (News)"; //LH42AM
