@@ -245,7 +245,7 @@ namespace SuperSignControl.DotnetLib.Features
                 // A null CmdPath is not the same as "": the path becomes "\<model>.cmd" at the
                 // root.
                 string path = request.CmdPath == "" ? System.IO.Directory.GetCurrentDirectory() + "\\cmd" : request.CmdPath;
-                // The reader is never disposed, so the file handle stays open until finalization.
+                // The reader is disposed once the loop below ends.
                 System.IO.StreamReader file = new System.IO.StreamReader(path + "\\" + request.ModelName + ".cmd");
                 string line;
                 string cinemaValue = "";
@@ -254,6 +254,7 @@ namespace SuperSignControl.DotnetLib.Features
                 // already thrown and been swallowed.
                 if (request != null)
                 {
+                    using (file)
                     while ((line = file.ReadLine()) != null)
                     {
                         // Every line containing "kc:" is processed, so several matching lines add

@@ -62,6 +62,7 @@ namespace SuperSignControl.DotnetLib.Features
                 string path = request.CmdPath == "" ? System.IO.Directory.GetCurrentDirectory() + "\\cmd" : request.CmdPath;
                 System.IO.StreamReader file = new System.IO.StreamReader(path + "\\" + request.ModelName + ".cmd");
                 string line;
+                using (file)
                 while ((line = file.ReadLine()) != null)
                 {
                     if (line.Contains("ju:"))

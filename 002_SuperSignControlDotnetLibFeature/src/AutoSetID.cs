@@ -70,6 +70,7 @@ namespace SuperSignControl.DotnetLib.Features
             StreamReader sr = new StreamReader(cmdPath + "\\" + req.ModelName + ".cmd");
 
             string user;
+            using (sr)
             while ((user = sr.ReadLine()) != null)
             {
                 if (user.Contains("tx:"))

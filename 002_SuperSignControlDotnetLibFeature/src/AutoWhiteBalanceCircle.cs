@@ -48,6 +48,7 @@ namespace SuperSignControl.DotnetLib.Features
             StreamReader sr = new StreamReader(cmdPath + "\\" + req.ModelName + ".cmd");
 
             string user;
+            using (sr)
             while ((user = sr.ReadLine()) != null)
             {
                 // The match is on "tc" with its colon, so only lines naming this command count.

@@ -693,6 +693,7 @@ namespace SuperSignControl.DotnetLib.Features
                             int start = -1;
                             int end = -1;
 
+                            using (sr)
                             while ((user = sr.ReadLine()) != null)
                             {
                                 if (user.Contains("mg:"))

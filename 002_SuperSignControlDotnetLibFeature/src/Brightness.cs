@@ -690,6 +690,7 @@ namespace SuperSignControl.DotnetLib.Features
                 {
                     // Every line is scanned. If several lines contain "kh:", the last one to set a
                     // value wins.
+                    using (fileReader)
                     while ((line = fileReader.ReadLine()) != null)
                     {
                         // This is a substring test, so "kh:" anywhere in a line matches, not just

@@ -214,6 +214,7 @@ namespace SuperSignControl.DotnetLib.Features
                 string path = (req.CmdPath == "") ? Directory.GetCurrentDirectory() + "\\cmd" : req.CmdPath;
                 StreamReader sr = new StreamReader(path + "\\" + req.ModelName + ".cmd");
                 string line;
+                using (sr)
                 while ((line = sr.ReadLine()) != null)
                 {
                     // For each line containing "ma:", the last odd-indexed field after splitting

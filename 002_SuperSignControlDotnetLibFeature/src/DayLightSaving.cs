@@ -383,6 +383,7 @@ namespace SuperSignControl.DotnetLib.Features
 
                 string line;
 
+                using (sr)
                 while ((line = sr.ReadLine()) != null)
                 {
 

@@ -113,10 +113,11 @@ namespace SuperSignControl.DotnetLib.Features
             IList<IList<string>> values = new List<IList<string>>();
             IList<string> values1 = new List<string>();
             // An empty CmdPath falls back to a "cmd" folder under the working directory. A missing
-            // "<ModelName>.cmd" file throws. The reader is never disposed.
+            // "<ModelName>.cmd" file throws. The reader is disposed once reading ends.
             string cmdPath = req.CmdPath == "" ? Directory.GetCurrentDirectory() + @"\cmd" : req.CmdPath;
             StreamReader srr = new StreamReader(cmdPath + @"\" + req.ModelName + ".cmd");
             string SettingCmdValue;
+            using (srr)
             while ((SettingCmdValue = srr.ReadLine()) != null)
             {
                 // Every line containing "dw:" is processed, so a later matching line adds its

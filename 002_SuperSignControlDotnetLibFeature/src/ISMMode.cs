@@ -101,6 +101,7 @@ namespace SuperSignControl.DotnetLib.Features
                 System.IO.StreamReader sr = new System.IO.StreamReader(cmdPath + @"\" + req.ModelName + ".cmd");
 
                 string readStr = string.Empty;
+                using (sr)
                 while ((readStr = sr.ReadLine()) != null)
                 {
                     if (readStr.Contains("jp:"))

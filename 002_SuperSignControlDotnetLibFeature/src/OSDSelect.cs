@@ -63,6 +63,7 @@ namespace SuperSignControl.DotnetLib.Features
                 string cmdPath = req.CmdPath == "" ? System.IO.Directory.GetCurrentDirectory() + "\\cmd" : req.CmdPath;
                 StreamReader sr = new StreamReader(cmdPath + @"\" + req.ModelName + ".cmd");
                 string str;
+                using (sr)
                 while ((str = sr.ReadLine()) != null)
                 {
                     // Any line containing "kl:" anywhere matches, and unlike PictureMode the loop

@@ -1350,6 +1350,7 @@ namespace SuperSignControl.DotnetLib.Features
                 string _cmdRoot13 = (req.CmdPath == "") ? Directory.GetCurrentDirectory() + "\\" + "cmd" : req.CmdPath;
                 System.IO.StreamReader sr = new System.IO.StreamReader(_cmdRoot13 + "\\" + req.ModelName + ".cmd");
                 string line;
+                using (sr)
                 while ((line = sr.ReadLine()) != null)
                 {
                     // Any line containing the text "fe:" is checked, wherever that text appears in

@@ -120,6 +120,7 @@ namespace SuperSignControl.DotnetLib.Features
                 string cmdPath = req.CmdPath == "" ? System.IO.Directory.GetCurrentDirectory() + "\\cmd" : req.CmdPath;
                 StreamReader sr = new StreamReader(cmdPath + @"\" + req.ModelName + ".cmd");
                 string str;
+                using (sr)
                 while ((str = sr.ReadLine()) != null)
                 {
                     // The trailing colon narrows the match to "dx:" so the code must be followed

@@ -113,6 +113,7 @@ namespace SuperSignControl.DotnetLib.Features
                 System.IO.StreamReader cmdfile = new System.IO.StreamReader(cmdFilePath + "\\" + req.ModelName + ".cmd");
                 string line;
 
+                using (cmdfile)
                 while ((line = cmdfile.ReadLine()) != null)
                 {
                     // Unlike WOLSetting, this continues past the first match, so the pairs of

@@ -1599,7 +1599,7 @@ namespace SuperSignControl.DotnetLib.Features
                 string data = (req.CmdPath == "") ? Directory.GetCurrentDirectory() + "\\cmd" : req.CmdPath;
                 // A missing file, bad path or unreadable file throws here. The empty catch
                 // swallows it, so the caller gets one empty list, not an error. The reader is
-                // never closed or disposed in this method.
+                // disposed once the loop below ends.
                 StreamReader sr = new StreamReader(data + "\\" + req.ModelName + ".cmd");
                 string line;
                 // Both limits start at -1. If no "fh:" line is found, begin stays -1 and the loop
@@ -1609,6 +1609,7 @@ namespace SuperSignControl.DotnetLib.Features
                 // Every line is scanned and nothing breaks out early. If several lines contain
                 // "fh:", the last one sets value, begin and end. A "NA" on any of them sets
                 // parameters to null, and a later line cannot undo that.
+                using (sr)
                 while ((line = sr.ReadLine()) != null)
                 {
                     // This is a plain substring test, so "fh:" anywhere in the line counts,

@@ -72,6 +72,7 @@ namespace SuperSignControl.DotnetLib.Features {
                 var line = "";
                 // Every matching line is processed, so a later "km:" line appends its values to an
                 // earlier one's.
+                using (readFile)
                 while ((line = readFile.ReadLine()) != null)
                 {
                     if (line.Contains("km:"))

@@ -79,6 +79,7 @@ namespace SuperSignControl.DotnetLib.Features {
                 var directory = (req.CmdPath == "") ? Directory.GetCurrentDirectory() + "\\cmd" : req.CmdPath;
                 var readFile = new StreamReader(directory + "\\" + req.ModelName + ".cmd");
                 var line = "";
+                using (readFile)
                 while ((line = readFile.ReadLine()) != null)
                 {
                     if (line.Contains("fk:"))

@@ -64,6 +64,7 @@ namespace SuperSignControl.DotnetLib.Features
                     string cmdpath = req.CmdPath == "" ? Directory.GetCurrentDirectory() + "\\cmd" : req.CmdPath;
                     StreamReader sr = new StreamReader(cmdpath + "\\" + req.ModelName + ".cmd");
                     string line;
+                    using (sr)
                     while ((line = sr.ReadLine()) != null)
                     {
                         // The match is a substring test, so any line that contains "sm:" anywhere

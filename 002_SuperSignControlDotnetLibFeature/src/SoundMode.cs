@@ -140,6 +140,7 @@ namespace SuperSignControl.DotnetLib.Features
                 StreamReader sr = new StreamReader(cmdpath + "\\" + req.ModelName + ".cmd");
                 _isWebOS = req.iswebOSModel(_platForm);
                 string line;
+                using (sr)
                 while ((line = sr.ReadLine()) != null)
                 {
                     if (line.Contains("dy:"))

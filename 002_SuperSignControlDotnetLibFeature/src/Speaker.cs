@@ -60,6 +60,7 @@ namespace SuperSignControl.DotnetLib.Features
                 string cmdpath = req.CmdPath == "" ? Directory.GetCurrentDirectory() + "\\cmd" : req.CmdPath;
                 StreamReader sr = new StreamReader(cmdpath + "\\" + req.ModelName + ".cmd");
                 string line;
+                using (sr)
                 while ((line = sr.ReadLine()) != null)
                 {
                     // Every line containing "dv:" is processed, so a later line can overwrite or

@@ -52,6 +52,7 @@ namespace SuperSignControl.DotnetLib.Features
                 string cmdpath = req.CmdPath == "" ? Directory.GetCurrentDirectory() + "\\cmd" : req.CmdPath;
                 StreamReader sr = new StreamReader(cmdpath + "\\" + req.ModelName + ".cmd");
                 string line;
+                using (sr)
                 while ((line = sr.ReadLine()) != null)
                 {
                     // The key includes the "83" sub-code, so only the sub-command line counts.

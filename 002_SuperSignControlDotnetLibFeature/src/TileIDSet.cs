@@ -2366,6 +2366,7 @@ namespace SuperSignControl.DotnetLib.Features
                 // still returns normally.
                 StreamReader sr = new StreamReader(dir + "\\" + req.ModelName + ".cmd");
                 string line;
+                using (sr)
                 while ((line = sr.ReadLine()) != null)
                 {
                     // Only the first line that contains "di:" anywhere is used, and the loop stops

@@ -1509,6 +1509,7 @@ namespace SuperSignControl.DotnetLib.Features
                 // Lines are read in file order, and only the first line containing "dd:" is acted
                 // on. Both branches below end with break. Later lines for the same code are never
                 // read.
+                using (file)
                 while ((line = file.ReadLine()) != null)
                 {
                     // This is a plain substring test, so "dd:" matches anywhere in the line,

@@ -83,6 +83,7 @@ namespace SuperSignControl.DotnetLib.Features {
                 string path = (req.CmdPath == "") ? Directory.GetCurrentDirectory() + @"\cmd" : req.CmdPath;
                 StreamReader file = new StreamReader(path + "\\" + req.ModelName + ".cmd");
                 string ln;
+                using (file)
                 while ((ln = file.ReadLine()) != null)
                 {
                     // Matches "dz:" anywhere in the line, like the other tile settings.

@@ -683,6 +683,7 @@ namespace SuperSignControl.DotnetLib.Features {
                 string path = (req.CmdPath == "") ? Directory.GetCurrentDirectory() + @"\cmd" : req.CmdPath;
                 StreamReader file = new StreamReader(path + "\\" + req.ModelName + ".cmd");
                 string ln;
+                using (file)
                 while ((ln = file.ReadLine()) != null)
                 {
                     // The colon limits matches to the "dh" command entry.

@@ -734,6 +734,7 @@ namespace SuperSignControl.DotnetLib.Features
 
                 int startYearValue = -1, endYearValue = -1;
                 string s;
+                using (sr)
                 while ((s = sr.ReadLine()) != null)
                 {
                     // Every line that contains "fa:" is handled. If more than one line matches,

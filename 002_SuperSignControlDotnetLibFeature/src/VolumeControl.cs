@@ -695,6 +695,7 @@ namespace SuperSignControl.DotnetLib.Features
                 // Open the file to read from.
                 StreamReader sr = new StreamReader(path + "\\" + req.ModelName + ".cmd");
                 string s = "";
+                using (sr)
                 while ((s = sr.ReadLine()) != null)
                 {
                     // The match is a plain substring test, so "kf:" anywhere in a line counts, not

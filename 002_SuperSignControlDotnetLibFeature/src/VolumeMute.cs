@@ -75,6 +75,7 @@ namespace SuperSignControl.DotnetLib.Features
                     // Open the file to read from.
                     StreamReader sr = new StreamReader(path + "\\" + req.ModelName + ".cmd");
                     string s = "";
+                    using (sr)
                     while ((s = sr.ReadLine()) != null)
                     {
                         if (s.Contains("ke:"))

@@ -84,6 +84,7 @@ namespace SuperSignControl.DotnetLib.Features
                 System.IO.StreamReader cmdfile = new System.IO.StreamReader(cmdFilePath + "\\" + req.ModelName + ".cmd");
                 string line;
 
+                using (cmdfile)
                 while ((line = cmdfile.ReadLine()) != null)
                 {
                     // The match is on "fw:" anywhere in the line, and the first matching line that

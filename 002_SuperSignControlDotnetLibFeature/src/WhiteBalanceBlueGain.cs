@@ -1713,6 +1713,7 @@ namespace SuperSignControl.DotnetLib.Features
 
                 string line;
                 int minimum = -1, maximum = -1;
+                using (sr)
                 while ((line = sr.ReadLine()) != null)
                 {
                     // The match is a plain substring test, so "jo:" anywhere in a line counts. If

@@ -932,6 +932,7 @@ namespace SuperSignControl.DotnetLib.Features
                  // adds nothing.
                  int rangeMinVal = -1; 
                  int rangeMaxVal = -1;
+                 using (sr)
                  while ((line = sr.ReadLine()) != null)
                  {
 

@@ -2252,6 +2252,7 @@ namespace SuperSignControl.DotnetLib.Features
                 // Every line is scanned, and there is no early exit. If several lines contain
                 // "jn:", the last one's bounds win, because start and end are overwritten each
                 // time.
+                using (sr)
                 while ((text = sr.ReadLine()) != null)
                 {
                     // This is a substring test, so "jn:" anywhere in the line matches, not only at

@@ -414,6 +414,7 @@ namespace SuperSignControl.DotnetLib.Features
 				int min = -1;
 				int max = -1;
 
+				using (sr)
 				while ((line = sr.ReadLine()) != null)
 				{
 					// Every matching line is processed, so a later "sy:" line overrides min and

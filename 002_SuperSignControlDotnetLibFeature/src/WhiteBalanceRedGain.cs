@@ -1699,6 +1699,7 @@ namespace SuperSignControl.DotnetLib.Features
                 int min = -1;
                 int max = -1;
 
+                using (cmdFile)
                 while ((line = cmdFile.ReadLine()) != null)
                 {
                     // Matches anywhere in the line. When several lines contain "jm:", the last

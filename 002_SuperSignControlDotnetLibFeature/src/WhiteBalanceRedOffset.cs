@@ -946,8 +946,8 @@ namespace SuperSignControl.DotnetLib.Features
                 // directory, not the executable's folder. A null CmdPath is not equal to "" and is
                 // used as it is.
                 string cmdFilePath = req.CmdPath == "" ? System.IO.Directory.GetCurrentDirectory() + "\\cmd" : req.CmdPath;
-                // The file is named after the model, e.g. "<ModelName>.cmd". The reader is never
-                // closed or disposed.
+                // The file is named after the model, e.g. "<ModelName>.cmd". The reader is
+                // disposed once reading ends.
                 System.IO.StreamReader cmdfile = new System.IO.StreamReader(cmdFilePath + "\\" + req.ModelName + ".cmd");
                 string line;
                 int starting = -1;
@@ -955,6 +955,7 @@ namespace SuperSignControl.DotnetLib.Features
 
                 // Every line is scanned; if several lines contain "sx:", the last one decides the
                 // range.
+                using (cmdfile)
                 while ((line = cmdfile.ReadLine()) != null)
                 {
                     if (line.Contains("sx:"))
