@@ -661,7 +661,7 @@ namespace SuperSignControl.DotnetLib.Features
 
         /// <summary>
         /// This builds the allowed color levels as decimal strings. It returns one list inside
-        /// data, and that list is null when the setting is unsupported.
+        /// data, and that list is null on platform "04".
         /// </summary>
         public static object GetParameters(MDMControlRequest request)
         {
@@ -717,8 +717,8 @@ namespace SuperSignControl.DotnetLib.Features
                                 if (k%2 != 0)
                                     strLine = strList[k];
                             }
-                            // "NA" marks the setting as unsupported on this model, and the list
-                            // then ends up null.
+                            // "NA" marks the range as unreported on this model, and the list
+                            // then gets the 0 to 100 default.
                             if (strLine.Contains("NA"))
                             {
                                 values = null;
@@ -757,6 +757,7 @@ namespace SuperSignControl.DotnetLib.Features
                     }
                     else
                     {
+                        values = new List<string>();
                         for (int i = 0; i <= 100; i++)
                         {
                             values.Add(i.ToString());
@@ -823,6 +824,7 @@ namespace SuperSignControl.DotnetLib.Features
                     }
                     else
                     {
+                        values = new List<string>();
                         for (int i = 0; i <= 100; i++)
                         {
                             values.Add(i.ToString());
@@ -888,6 +890,7 @@ namespace SuperSignControl.DotnetLib.Features
                     }
                     else
                     {
+                        values = new List<string>();
                         for (int i = 0; i <= 100; i++)
                         {
                             values.Add(i.ToString());
@@ -976,6 +979,7 @@ namespace SuperSignControl.DotnetLib.Features
                     }
                     else
                     {
+                        values = new List<string>();
                         for (int i = 0; i <= 100; i++)
                         {
                             values.Add(i.ToString());

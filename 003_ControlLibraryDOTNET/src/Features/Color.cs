@@ -719,8 +719,8 @@ namespace ControlLibrary_DOTNET.Features
                                     strvalue = characters[i];
                             }
 
-                            // A field containing "NA" means the model has no colour setting. The
-                            // list becomes null.
+                            // A field containing "NA" means the model reports no colour range. The
+                            // list then gets the 0 to 100 default.
                             if (strvalue.Contains("NA"))
                                 values = null;
                             else
@@ -752,6 +752,7 @@ namespace ControlLibrary_DOTNET.Features
                     }
                     else
                     {
+                        values = new List<string>();
                         for (int i = 0; i <= 100; i++)
                             values.Add(i.ToString());
                     }
@@ -809,6 +810,7 @@ namespace ControlLibrary_DOTNET.Features
                     }
                     else
                     {
+                        values = new List<string>();
                         for (int i = 0; i <= 100; i++)
                             values.Add(i.ToString());
                     }
@@ -866,6 +868,7 @@ namespace ControlLibrary_DOTNET.Features
                     }
                     else
                     {
+                        values = new List<string>();
                         for (int i = 0; i <= 100; i++)
                             values.Add(i.ToString());
                     }
@@ -935,6 +938,7 @@ namespace ControlLibrary_DOTNET.Features
                     }
                     else
                     {
+                        values = new List<string>();
                         for (int i = 0; i <= 100; i++)
                             values.Add(i.ToString());
                     }
