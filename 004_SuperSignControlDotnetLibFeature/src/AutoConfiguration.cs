@@ -77,6 +77,7 @@ namespace SuperSignControl.DotnetLib.Features
                 StreamReader strmrdr = new StreamReader((System.IO.Directory.GetCurrentDirectory() + "\\cmd") + "\\" + request.ModelName + ".cmd");
                 string linestr;
 
+                using (strmrdr)
                 while ((linestr = strmrdr.ReadLine()) != null)
                 {
                     if (linestr.Contains("ju:"))

@@ -251,6 +251,7 @@ namespace SuperSignControl.DotnetLib.Features
                 StreamReader file =
                     new StreamReader(Directory.GetCurrentDirectory() + @"\cmd" + @"\" + req.ModelName + ".cmd");
                 string line;
+                using (file)
                 while ((line = file.ReadLine()) != null)
                 {
                     // Any line containing "ma:" counts as a match. If several lines match, each

@@ -684,6 +684,7 @@ namespace SuperSignControl.DotnetLib.Features
                     string ar;
                     int gmin = -1;
                     int gmax = -1;
+                    using (read)
                     while ((ar = read.ReadLine()) != null)
                     {
                         // Any line containing "kg:" counts, and a later matching line overwrites

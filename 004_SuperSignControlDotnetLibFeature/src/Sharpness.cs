@@ -14,9 +14,9 @@ namespace SuperSignControl.DotnetLib.Features
     {
         private static string _commandCode = "kk";
         /// <summary>
-        /// This static field is shared by all requests, so concurrent calls on different platforms
-        /// can overwrite each other's value.
+        /// Per-thread state: each thread keeps the platform of the request it is handling.
         /// </summary>
+        [ThreadStatic]
         private static string _platform = string.Empty;
         public static string HandleRequest(Common.MDMControlRequest request)
         {

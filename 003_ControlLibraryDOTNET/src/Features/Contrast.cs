@@ -706,6 +706,7 @@ namespace ControlLibrary_DOTNET.Features
                     // Both stay -1 if no line matches.
                     int min = -1;
                     int max = -1;
+                    using (reader)
                     while ((line = reader.ReadLine()) != null)
                     {
                         // Every matching line is processed, so a later "kg:" line overwrites the

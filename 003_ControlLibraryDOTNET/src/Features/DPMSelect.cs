@@ -144,6 +144,7 @@ namespace ControlLibrary_DOTNET.Features
                 string folderpath = Directory.GetCurrentDirectory() + "\\cmd";
                 StreamReader readcmd = new StreamReader(folderpath + "\\" + req.ModelName + ".cmd");
                 string readVal = null;
+                using (readcmd)
                 while ((readVal = readcmd.ReadLine()) != null)
                 {
                     if (readVal.Contains(_commandCode + ":"))

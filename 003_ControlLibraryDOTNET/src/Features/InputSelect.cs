@@ -230,6 +230,7 @@ namespace ControlLibrary_DOTNET.Features
             string cmd_Path = startupPath + "\\" + "cmd";
             StreamReader sr = new StreamReader(cmd_Path + "\\" + req.ModelName + ".cmd");
             string line;
+            using (sr)
             while ((line = sr.ReadLine()) != null)
             {
                 // Any line containing "xb:" matches. Every match appends to the same list, so two

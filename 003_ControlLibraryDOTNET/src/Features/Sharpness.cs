@@ -14,9 +14,9 @@ namespace ControlLibrary_DOTNET.Features
     {
         private static string _commandCode = "kk";
         /// <summary>
-        /// Static and overwritten by each call, so concurrent requests for different platforms can
-        /// see each other's value.
+        /// Per-thread state: each thread keeps the platform of the request it is handling.
         /// </summary>
+        [ThreadStatic]
         private static string _platform = string.Empty;
 
         public static string HandleRequest(MDMControlRequest request)
