@@ -66,9 +66,8 @@ namespace ControlLibrary_DOTNET.Features
             {
                 while ((line = reader.ReadLine()) != null)
                 {
-                    // The match has no colon, unlike the other features, so any line containing
-                    // "tc" anywhere is treated as this entry.
-                    if (line.Contains("tc"))
+                    // The match is on "tc" with its colon, like the other features.
+                    if (line.Contains("tc:"))
                     {
                         StringBuilder strBuilder = new StringBuilder();
                         string data = "";

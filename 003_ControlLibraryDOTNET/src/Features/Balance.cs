@@ -341,7 +341,7 @@ namespace ControlLibrary_DOTNET.Features
                     // unsupported and replaces the list with null.
                     if (configID.Contains("NA"))
                         Type_list = null;
-                    else
+                    else if (Type_list != null)
                     {
                         // The list order follows the hex codes 00..64, so the position of each
                         // entry equals its device code. "0" sits at index 50, which is 0x32. Keep

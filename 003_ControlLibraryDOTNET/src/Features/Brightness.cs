@@ -699,8 +699,8 @@ namespace ControlLibrary_DOTNET.Features
                 StreamReader objReader = new StreamReader(cmdFileFolder + "\\" + req.ModelName + ".cmd");
                 string sLine;
 			    int count = 0;
-			    // Min and max start at -1. If no line contains "kh:", the loop after the read adds
-			    // only "-1".
+			    // Min and max start at -1. If no line contains "kh:", min stays -1 and the loop
+			    // after the read adds nothing.
 			    int min=-1;
 			    int max=-1;
                 if (req != null)
@@ -745,7 +745,7 @@ namespace ControlLibrary_DOTNET.Features
                     // list stays empty.
                     if (readlist != null)
                     {
-                        while (min <= max)
+                        while (min >= 0 && min <= max)
                         {
                             readlist.Add(min + "");
                             min++;
