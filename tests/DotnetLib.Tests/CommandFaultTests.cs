@@ -13,6 +13,9 @@ namespace DotnetLib.Tests
         [InlineData("ma 01 01 2C 40", "Feature=ChannelType", "Command=1", "Settings=300,DVB,Sat DTV")]
         [InlineData("sd 01 00 ff ff ff ff", "Feature=DayLightSavingStartTime", "Command=1", "Settings=OFF,,,,")]
         [InlineData("ke 01 00", "Feature=VolumeMute", "Command=1", "Settings=ON")]
+        [InlineData("kc 01 82", "Feature=AspectRatio", "Command=1", "Settings=FULL")]
+        [InlineData("wc 01 50 03", "Feature=AutoWhiteBalance", "Command=1", "Settings=50 03")]
+        [InlineData("wc 01 30 4142 4344", "Feature=AutoWhiteBalance", "Command=1", "Settings=30 AB CD")]
         public async Task SendsTheRightData(string expected, params string[] request)
         {
             Assert.Equal(expected, await Host.Command(request));

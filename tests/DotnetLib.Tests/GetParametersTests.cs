@@ -32,6 +32,7 @@ namespace DotnetLib.Tests
         [InlineData("AutoWhiteBalance", "wc:01:", "AUTO_WHITEBALANCE")]
         [InlineData("AutoWhiteBalanceCircle", "tc:01:", "AUTO_WHITEBALANCE")]
         [InlineData("ChannelType", "ma:00:", "ATV,DTV,Radio,Sat DTV,Sat Radio,CA TV,CA DTV,CA Radio")]
+        [InlineData("DayLightSavingEndTime", "sd:01:", "END,OFF")]
         [InlineData("TileHPosition", "de:01:", "-50..0 (51)")]
         [InlineData("TileHSize", "dg:01:", "0..100 (101)")]
         [InlineData("TileIDSet", "di:01:", "1..225 (225)")]
@@ -58,6 +59,7 @@ namespace DotnetLib.Tests
 
         [Theory]
         [InlineData("Backlight", "mg:NA:", "02", "0..64 (101)")]
+        [InlineData("Color", "ki:NA:", "01", "0..64 (101)")]
         [InlineData("WhiteBalanceBlueGain", "jo:NA:", "01", "0..254 (255)")]
         [InlineData("WhiteBalanceGreenGain", "jn:NA:", "01", "0..254 (255)")]
         [InlineData("WhiteBalanceRedGain", "jm:NA:", "01", "0..254 (255)")]
@@ -65,6 +67,17 @@ namespace DotnetLib.Tests
         public async Task AnNALineGivesTheDefaultRange(string feature, string modelLine, string platform, string expected)
         {
             Assert.Equal(expected, await Describe(feature, modelLine, platform));
+        }
+
+        [Theory]
+        [InlineData("Brightness", "01")]
+        [InlineData("Backlight", "02")]
+        [InlineData("Contrast", "01")]
+        [InlineData("PowerOnDelay", "01")]
+        [InlineData("WhiteBalanceRedOffset", "01")]
+        public async Task AModelWithoutTheFeaturesLineListsNoValue(string feature, string platform)
+        {
+            Assert.Equal("", await Describe(feature, "ka:0001:", platform));
         }
     }
 }
