@@ -75,7 +75,6 @@ namespace SuperSignControl.DotnetLib.Features
             {
                 if (user.Contains("tx:"))
                 {
-                    StringBuilder sb = new StringBuilder();
                     string comand = "";
                     char[] delimiterChars = { ':' };
                     string[] words = user.Split(delimiterChars);

@@ -70,7 +70,6 @@ namespace SuperSignControl.DotnetLib.Features
             {
                 if (user.Contains("du:"))
                 {
-                    StringBuilder sb = new StringBuilder();
                     string comand = "";
                     char[] delimiterChars = { ':' };
                     string[] words = user.Split(delimiterChars);

@@ -143,7 +143,6 @@ namespace SuperSignControl.DotnetLib.Features
                 {
                     if (user.Contains("wc:"))
                     {
-                        StringBuilder sb = new StringBuilder();
                         string comand = "";
                         char[] delimiterChars = { ':' };
                         string[] words = user.Split(delimiterChars);

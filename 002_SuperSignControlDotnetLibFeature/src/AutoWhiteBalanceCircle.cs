@@ -54,7 +54,6 @@ namespace SuperSignControl.DotnetLib.Features
                 // The match is on "tc" with its colon, so only lines naming this command count.
                 if (user.Contains("tc:"))
                 {
-                    StringBuilder sb = new StringBuilder();
                     string comand = "";
                     char[] delimiterChars = { ':' };
                     string[] words = user.Split(delimiterChars);

@@ -698,7 +698,6 @@ namespace SuperSignControl.DotnetLib.Features
                             {
                                 if (user.Contains("mg:"))
                                 {
-                                    StringBuilder sb = new StringBuilder();
                                     string comand = "";
                                     char[] delimiterChars = { ':' };
                                     string[] words = user.Split(delimiterChars);

@@ -697,7 +697,6 @@ namespace SuperSignControl.DotnetLib.Features
                         // at its start.
                         if (line.Contains("kh:"))
                         {
-                            StringBuilder ip = new StringBuilder();
                             string response = "";
                             // Splitting on ':' puts the code in even slots and the value in odd
                             // slots. For example, "kh:0064" gives ["kh", "0064"], and the value

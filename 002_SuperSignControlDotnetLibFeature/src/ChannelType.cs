@@ -222,7 +222,6 @@ namespace SuperSignControl.DotnetLib.Features
                     // the ATSC types, and "NA" or anything else clears the values.
                     if (line.Contains("ma:"))
                     {
-                        StringBuilder builder = new StringBuilder();
                         String initial = "";
                         char[] charSeparator = { ':' };
                         string[] array = line.Split(charSeparator);

@@ -722,7 +722,6 @@ namespace SuperSignControl.DotnetLib.Features
                             // range.
                             if (line.Contains("ki:"))
                             {
-                                StringBuilder sBuilder = new StringBuilder();
                                 string dataValue = "";
                                 // Example: "ki:000A" splits into "ki" and "000A". The loop below
                                 // keeps the last field at an odd index, so with more colons, as in
@@ -804,7 +803,6 @@ namespace SuperSignControl.DotnetLib.Features
                         {
                             if (line.Contains("ki:"))
                             {
-                                StringBuilder sBuilder = new StringBuilder();
                                 string dataValue = "";
                                 string[] data = line.Split(':');
                                 for (int i = 0; i < data.Length; i++)
@@ -865,7 +863,6 @@ namespace SuperSignControl.DotnetLib.Features
                         {
                             if (line.Contains("ki:"))
                             {
-                                StringBuilder sBuilder = new StringBuilder();
                                 string dataValue = "";
                                 string[] data = line.Split(':');
                                 for (int i = 0; i < data.Length; i++)
@@ -942,7 +939,6 @@ namespace SuperSignControl.DotnetLib.Features
                         {
                             if (line.Contains("ki:"))
                             {
-                                StringBuilder sBuilder = new StringBuilder();
                                 string dataValue = "";
                                 string[] data = line.Split(':');
                                 for (int i = 0; i < data.Length; i++)

@@ -713,7 +713,6 @@ namespace SuperSignControl.DotnetLib.Features
                     // last one read sets the range.
                     if (line.Contains("kg:"))
                     {
-                        StringBuilder sb = new StringBuilder();
 
                         string hexValue = "";
 

@@ -120,7 +120,6 @@ namespace SuperSignControl.DotnetLib.Features
                 {
                     if (line.Contains("fj:"))
                     {
-                        StringBuilder DPMSelectString = new StringBuilder();
                         string dataVal = "";
                         char[] delimiterChars = { ':' };
                         string[] words = line.Split(delimiterChars);

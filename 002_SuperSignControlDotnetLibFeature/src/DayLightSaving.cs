@@ -391,7 +391,6 @@ namespace SuperSignControl.DotnetLib.Features
                     // to null, a later matching line throws on Add, and the catch swallows it.
                     if (line.Contains("sd:"))
                     {
-                        StringBuilder sb = new StringBuilder();
 
                         string hexValue = ""; 
                         char[] delimiterChars = { ':' };

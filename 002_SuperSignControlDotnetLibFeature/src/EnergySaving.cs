@@ -84,7 +84,6 @@ namespace SuperSignControl.DotnetLib.Features
                 {
                     if (line.Contains("jq:"))
                     {
-                        StringBuilder EnergySavingString = new StringBuilder();
                         string dataVal = "";
                         char[] delimiterChars = { ':' };
                         string[] words = line.Split(delimiterChars);

@@ -124,7 +124,6 @@ namespace SuperSignControl.DotnetLib.Features
                 // codes to those of earlier lines.
                 if (SettingCmdValue.Contains("dw:"))
                 {
-                    StringBuilder stringB = new StringBuilder();
 
                     string tempDW = "";
                     char[] split = new char[] { ':' };

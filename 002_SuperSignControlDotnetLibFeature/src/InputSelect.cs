@@ -347,7 +347,6 @@ namespace SuperSignControl.DotnetLib.Features
                     // lines match, each one adds its codes to the same list.
                     if (line.Contains("xb:"))
                     {
-                        StringBuilder sb = new StringBuilder();
                         var option = "";
                         char[] spearator = { ':' };
                         String[] strlist = line.Split(spearator);

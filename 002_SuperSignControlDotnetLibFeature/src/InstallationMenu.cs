@@ -84,7 +84,6 @@ namespace SuperSignControl.DotnetLib.Features
                     {
                         if (line.Contains("te:"))
                         {
-                            StringBuilder sb = new StringBuilder();
                             var option = "";
                             char[] spearator = { ':' };
                             String[] strlist = line.Split(spearator);

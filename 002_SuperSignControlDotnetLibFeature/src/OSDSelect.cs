@@ -70,7 +70,6 @@ namespace SuperSignControl.DotnetLib.Features
                     // does not stop, so a later matching line can add more codes or null the list.
                     if (str.Contains("kl:"))
                     {
-                        StringBuilder input1 = new StringBuilder();
                         string value2 = "";
                         string[] input2Arr = str.Split(':');
                         for (int i = 0; i < input2Arr.Length; i++)

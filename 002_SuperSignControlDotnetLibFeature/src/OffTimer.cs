@@ -1357,7 +1357,6 @@ namespace SuperSignControl.DotnetLib.Features
                     // the line.
                     if (line.Contains("fe:"))
                     {
-                        StringBuilder storeLine = new StringBuilder();
 
                         string extractStr = "";
                         char[] spliter = { ':' };

@@ -127,7 +127,6 @@ namespace SuperSignControl.DotnetLib.Features
                     // by its value field.
                     if (str.Contains("dx:"))
                     {
-                        StringBuilder input1 = new StringBuilder();
                         string value2 = "";
                         string[] input2Arr = str.Split(':');
                         for (int i = 0; i < input2Arr.Length; i++)

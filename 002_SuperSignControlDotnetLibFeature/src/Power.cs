@@ -121,7 +121,6 @@ namespace SuperSignControl.DotnetLib.Features
                     // and any later match then throws and is swallowed.
                     if (line.Contains("ka:"))
                     {
-                        StringBuilder unMute = new StringBuilder();
                         string hexValue = "";
                         char[] delimiterChars = { ':' };
                         string[] words = line.Split(delimiterChars);

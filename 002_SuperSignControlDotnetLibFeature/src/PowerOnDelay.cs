@@ -1616,7 +1616,6 @@ namespace SuperSignControl.DotnetLib.Features
                     // including inside another key such as "xfh:".
                     if (line.Contains("fh:"))
                     {
-                        StringBuilder sbReturn = new StringBuilder();
                         string value = "";
                         char[] delimiters = new char[] { ':' };
                         // After splitting on ':', the odd-indexed parts are taken in turn and only

@@ -77,7 +77,6 @@ namespace SuperSignControl.DotnetLib.Features {
                 {
                     if (line.Contains("km:"))
                     {
-                        StringBuilder strBuider = new StringBuilder();
                         var value = "";
                         var seperator = new char[] { ':' };
                         var parts = line.Split(seperator);

@@ -84,7 +84,6 @@ namespace SuperSignControl.DotnetLib.Features {
                 {
                     if (line.Contains("fk:"))
                     {
-                        StringBuilder strBuider = new StringBuilder();
                         var value = "";
                         var seperator = new char[] { ':' };
                         var parts = line.Split(seperator);

@@ -694,7 +694,6 @@ namespace SuperSignControl.DotnetLib.Features {
                 {
                     if (line.Contains("kk:"))
                     {
-                        StringBuilder strBuider = new StringBuilder();
                         var value = "";
                         var seperator = new char[] { ':' };
                         var parts = line.Split(seperator);

@@ -71,7 +71,6 @@ namespace SuperSignControl.DotnetLib.Features
                         // is taken as the schedule line.
                         if (line.Contains("sm:"))
                         {
-                            StringBuilder cvalue = new StringBuilder();
                             string s = "";
                             char[] delimit = new char[] { ':' };
                             string[] read = line.Split(delimit);

@@ -145,7 +145,6 @@ namespace SuperSignControl.DotnetLib.Features
                 {
                     if (line.Contains("dy:"))
                     {
-                        StringBuilder cvalue = new StringBuilder();
                         string s = "";
                         char[] delimit = new char[] { ':' };
                         string[] read = line.Split(delimit);

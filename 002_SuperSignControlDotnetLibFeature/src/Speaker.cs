@@ -68,7 +68,6 @@ namespace SuperSignControl.DotnetLib.Features
                     // throws, and the exception is swallowed.
                     if (line.Contains("dv:"))
                     {
-                        StringBuilder cvalue = new StringBuilder();
                         string s = "";
                         char[] delimit = new char[] { ':' };
                         string[] read = line.Split(delimit);

@@ -59,7 +59,6 @@ namespace SuperSignControl.DotnetLib.Features
                     // Each matching line that is not "NA" adds another "STUDIO_MODE".
                     if (line.Contains("sn83:"))
                     {
-                        StringBuilder cvalue = new StringBuilder();
                         string s = "";
                         char[] delimit = new char[] { ':' };
                         string[] read = line.Split(delimit);

@@ -67,7 +67,6 @@ namespace SuperSignControl.DotnetLib.Features
             {
                 if (line.Contains("dn:"))
                 {
-                    StringBuilder cvalue = new StringBuilder();
                     string s = "";
                     char[] delimit = new char[] { ':' };
                     string[] read = line.Split(delimit);

@@ -2373,7 +2373,6 @@ namespace SuperSignControl.DotnetLib.Features
                     // there. This matches _commandCode, so the two must change together.
                     if (line.Contains("di:"))
                     {
-                        StringBuilder sb = new StringBuilder();
                         string codedata = "";
                         // Fields are split on ':' and the last odd-indexed field wins. For
                         // example, "di:NA" gives ["di","NA"], so codedata is "NA". For

@@ -89,7 +89,6 @@ namespace SuperSignControl.DotnetLib.Features {
                     // Matches "dz:" anywhere in the line, like the other tile settings.
                     if (ln.Contains("dz:"))
                     {
-                        StringBuilder checksum = new StringBuilder();
                         string value = "";
                         // After splitting on ':', the last odd-index field is kept. For example,
                         // "dz:A:x:B" yields "B".

@@ -75,7 +75,6 @@ namespace SuperSignControl.DotnetLib.Features {
                     // another token.
                     if (ln.Contains("dj:"))
                     {
-                        StringBuilder checksum = new StringBuilder();
                         string value = "";
                         // The value is the last odd-index field after splitting on ':'. For
                         // example, "dj:0001" yields "0001".

@@ -388,7 +388,6 @@ namespace SuperSignControl.DotnetLib.Features {
                     // The colon limits matches to the "df" command entry.
                     if (ln.Contains("df:"))
                     {
-                        StringBuilder checksum = new StringBuilder();
                         string value = "";
                         // The last odd-index field after splitting on ':' is kept. With
                         // "df:00:x:NA", the kept value is "NA".

@@ -689,7 +689,6 @@ namespace SuperSignControl.DotnetLib.Features {
                     // The colon limits matches to the "dh" command entry.
                     if (ln.Contains("dh:"))
                     {
-                        StringBuilder checksum = new StringBuilder();
                         string value = "";
                         // The value is the last odd-index field after splitting on ':'. For
                         // example, "dh:00:x:64" yields "64".

@@ -702,7 +702,6 @@ namespace SuperSignControl.DotnetLib.Features
                     // just at its start. Every matching line is processed.
                     if (s.Contains("kf:"))
                     {
-                        StringBuilder exactVol = new StringBuilder();
                         string theData = "";
                         char[] delimiter = new char[] { ':' };
                         // The data is taken from the last odd-indexed piece after splitting on

@@ -80,7 +80,6 @@ namespace SuperSignControl.DotnetLib.Features
                     {
                         if (s.Contains("ke:"))
                         {
-                            StringBuilder exactMute = new StringBuilder();
                             string theData = "";
                             char[] delimiter = new char[] { ':' };
                             string[] cmdSplit = s.Split(delimiter);

@@ -91,7 +91,6 @@ namespace SuperSignControl.DotnetLib.Features
                     // is not NA wins.
                     if (line.Contains("fw:"))
                     {
-                        StringBuilder WOLSetting = new StringBuilder();
                         string hexValue = "";
                         char[] delimiterChars = { ':' };
                         string[] words = line.Split(delimiterChars);

@@ -1721,7 +1721,6 @@ namespace SuperSignControl.DotnetLib.Features
                     // lines.
                     if (line.Contains("jo:"))
                     {
-                        StringBuilder inputparameters = new StringBuilder();
                         string value = string.Empty;
                         char[] delimiters = new[] { ':' };
                         var parameters = line.Split(delimiters);

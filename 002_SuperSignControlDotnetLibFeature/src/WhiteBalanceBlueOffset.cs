@@ -942,7 +942,6 @@ namespace SuperSignControl.DotnetLib.Features
                      if (line.Contains("sz:"))
                      {
                        
-                         var responseValue = new StringBuilder();
                          var output = "";
                          char[] splitter = { ':' };
                          // Splitting on ':' and keeping the last odd-indexed field picks the text

@@ -2259,7 +2259,6 @@ namespace SuperSignControl.DotnetLib.Features
                     // its start. The key is the same text as _commandCode.
                     if (text.Contains("jn:"))
                     {
-                        StringBuilder sb = new StringBuilder();
                         string substring = "";
 
                         char[] delim = new char[] { ':' };

@@ -421,7 +421,6 @@ namespace SuperSignControl.DotnetLib.Features
 					// max from an earlier one.
 					if (line.Contains("sy:"))
 					{
-						StringBuilder str = new StringBuilder();
 						string wbgreenoffset = ""; //get offset value
 						char[] delimiterChars = { ':' };
 						string[] words = line.Split(delimiterChars);

@@ -1706,7 +1706,6 @@ namespace SuperSignControl.DotnetLib.Features
                     // matching line decides min and max.
                     if (line.Contains("jm:"))
                     {
-                        StringBuilder commandValue = new StringBuilder();
                         // Stays "" unless an odd-indexed field is found, so Contains and Length
                         // below never run on null.
                         string ok = "";

@@ -960,7 +960,6 @@ namespace SuperSignControl.DotnetLib.Features
                 {
                     if (line.Contains("sx:"))
                     {
-                        StringBuilder WBRedOffset = new StringBuilder();
                         string hexValue = "";
                         char[] delimiterChars = { ':' };
                         // After splitting on ':', the last odd-indexed part wins. For "sx:007F"
