@@ -69,32 +69,32 @@ namespace SuperSignControl.DotnetLib.Features
             
             StreamReader sr = new StreamReader(cmdPath + "\\" + req.ModelName + ".cmd");
 
-            string user;
+            string line;
             using (sr)
-            while ((user = sr.ReadLine()) != null)
+            while ((line = sr.ReadLine()) != null)
             {
-                if (user.Contains("tx:"))
+                if (line.Contains("tx:"))
                 {
-                    string comand = "";
+                    string value = "";
                     char[] delimiterChars = { ':' };
-                    string[] words = user.Split(delimiterChars);
+                    string[] words = line.Split(delimiterChars);
 
                     // The last odd-indexed colon field wins. For example "a:b:c:d" gives "d" and
                     // "a:b:c" gives "b".
                     for (int i = 0; i < words.Length; i++)
                     {
-                        if (i % 2 != 0) comand = words[i];
+                        if (i % 2 != 0) value = words[i];
                     }
 
                     // "NA" anywhere in the value, or a bare "0", marks the feature as unsupported
                     // for this model.
-                    if (comand.Contains("NA") || comand.ToString() == "0")
+                    if (value.Contains("NA") || value.ToString() == "0")
                     {
                         checkIsValid = false;
                         break;
                     }
 
-                    paramList1.Add(comand.ToString());
+                    paramList1.Add(value.ToString());
                     checkIsValid = true;
                     break;
                 }

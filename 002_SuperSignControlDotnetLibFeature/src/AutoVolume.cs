@@ -64,30 +64,30 @@ namespace SuperSignControl.DotnetLib.Features
             string cmdPath = req.CmdPath == "" ? (Directory.GetCurrentDirectory() + "\\cmd") : req.CmdPath;
             StreamReader sr = new StreamReader(cmdPath + "\\" + req.ModelName + ".cmd");
 
-            string user;
+            string line;
             using (sr)
-            while ((user = sr.ReadLine()) != null)
+            while ((line = sr.ReadLine()) != null)
             {
-                if (user.Contains("du:"))
+                if (line.Contains("du:"))
                 {
-                    string comand = "";
+                    string value = "";
                     char[] delimiterChars = { ':' };
-                    string[] words = user.Split(delimiterChars);
+                    string[] words = line.Split(delimiterChars);
 
                     for (int i = 0; i < words.Length; i++)
                     {
-                        if (i % 2 != 0) comand = words[i];
+                        if (i % 2 != 0) value = words[i];
                     }
 
                     // "NA" is checked case-insensitively here, and it sets the list to null.
-                    if (comand.ToUpper().Contains("NA"))
+                    if (value.ToUpper().Contains("NA"))
                         paramList1 = null;
-                    else if (comand != null)
+                    else if (value != null)
                     {
                         // The value is split into two-character codes, so "0001" gives "00" and
                         // "01". An odd length throws at Substring.
-                        for (int i = 0; i < comand.Length; i += 2)
-                            paramList1.Add(comand.Substring(i, 2));
+                        for (int i = 0; i < value.Length; i += 2)
+                            paramList1.Add(value.Substring(i, 2));
                     }
                     else
                         paramList1 = null;

@@ -137,22 +137,22 @@ namespace SuperSignControl.DotnetLib.Features
                 string cmdPath = req.CmdPath == "" ? (Directory.GetCurrentDirectory() + "\\cmd") : req.CmdPath;
                 StreamReader sr = new StreamReader(cmdPath + "\\" + req.ModelName + ".cmd");
 
-                string user;
+                string line;
                 using (sr)
-                while ((user = sr.ReadLine()) != null)
+                while ((line = sr.ReadLine()) != null)
                 {
-                    if (user.Contains("wc:"))
+                    if (line.Contains("wc:"))
                     {
-                        string comand = "";
+                        string value = "";
                         char[] delimiterChars = { ':' };
-                        string[] words = user.Split(delimiterChars);
+                        string[] words = line.Split(delimiterChars);
 
                         for (int i = 0; i < words.Length; i++)
                         {
-                            if (i % 2 != 0) comand = words[i];
+                            if (i % 2 != 0) value = words[i];
                         }
 
-                        if (comand.ToUpper().Contains("NA"))
+                        if (value.ToUpper().Contains("NA"))
                             paramList1 = null;
                         else
                             paramList1.Add("AUTO_WHITEBALANCE");

@@ -47,24 +47,24 @@ namespace SuperSignControl.DotnetLib.Features
             string cmdPath = req.CmdPath == "" ? (Directory.GetCurrentDirectory() + "\\cmd") : req.CmdPath;
             StreamReader sr = new StreamReader(cmdPath + "\\" + req.ModelName + ".cmd");
 
-            string user;
+            string line;
             using (sr)
-            while ((user = sr.ReadLine()) != null)
+            while ((line = sr.ReadLine()) != null)
             {
                 // The match is on "tc" with its colon, so only lines naming this command count.
-                if (user.Contains("tc:"))
+                if (line.Contains("tc:"))
                 {
-                    string comand = "";
+                    string value = "";
                     char[] delimiterChars = { ':' };
-                    string[] words = user.Split(delimiterChars);
+                    string[] words = line.Split(delimiterChars);
 
                     for (int i = 0; i < words.Length; i++)
                     {
-                        if (i % 2 != 0) comand = words[i];
+                        if (i % 2 != 0) value = words[i];
                     }
 
                     // Unlike the other features, the "NA" check here is case-sensitive.
-                    if (comand.Contains("NA"))
+                    if (value.Contains("NA"))
                         paramList1 = null;
                     else if (paramList1 != null)
                     {

@@ -688,26 +688,26 @@ namespace SuperSignControl.DotnetLib.Features
                             string cmdPath = request.CmdPath == "" ? (Directory.GetCurrentDirectory() + "\\cmd") : request.CmdPath;
                             StreamReader sr = new StreamReader(cmdPath + "\\" + request.ModelName + ".cmd");
 
-                            string user;
+                            string line;
 
                             int start = -1;
                             int end = -1;
 
                             using (sr)
-                            while ((user = sr.ReadLine()) != null)
+                            while ((line = sr.ReadLine()) != null)
                             {
-                                if (user.Contains("mg:"))
+                                if (line.Contains("mg:"))
                                 {
-                                    string comand = "";
+                                    string value = "";
                                     char[] delimiterChars = { ':' };
-                                    string[] words = user.Split(delimiterChars);
+                                    string[] words = line.Split(delimiterChars);
 
                                     for (int i = 0; i < words.Length; i++)
                                     {
-                                        if (i % 2 != 0) comand = words[i];
+                                        if (i % 2 != 0) value = words[i];
                                     }
 
-                                    if (comand.Contains("NA"))
+                                    if (value.Contains("NA"))
                                         paramList1 = null;
                                     else
                                     {
@@ -715,12 +715,12 @@ namespace SuperSignControl.DotnetLib.Features
                                         // code overwrites end, so "0064" gives 0 to 100. An
                                         // unknown code makes Int32.Parse(null) throw, and the
                                         // inner catch swallows it.
-                                        for (int i = 0; i < comand.Length; i += 2)
+                                        for (int i = 0; i < value.Length; i += 2)
                                         {
                                             if (i == 0)
-                                                start = Int32.Parse(ConvertBacklightCLIToMDM(comand.Substring(i, 2)));
+                                                start = Int32.Parse(ConvertBacklightCLIToMDM(value.Substring(i, 2)));
                                             else
-                                                end = Int32.Parse(ConvertBacklightCLIToMDM(comand.Substring(i, 2))); ;
+                                                end = Int32.Parse(ConvertBacklightCLIToMDM(value.Substring(i, 2))); ;
                                         }
                                     }
                                 }
