@@ -88,13 +88,13 @@ namespace SuperSignControl.DotnetLib.Features
 
                     // "NA" anywhere in the value, or a bare "0", marks the feature as unsupported
                     // for this model.
-                    if (value.Contains("NA") || value.ToString() == "0")
+                    if (value.Contains("NA") || value == "0")
                     {
                         checkIsValid = false;
                         break;
                     }
 
-                    paramList1.Add(value.ToString());
+                    paramList1.Add(value);
                     checkIsValid = true;
                     break;
                 }

@@ -25,7 +25,7 @@ namespace SuperSignControl.DotnetLib.Features
             // Only the mode comes from Settings and the other four fields are "ff". With null
             // Settings the array holds five nulls, and a set request then throws in the
             // converters.
-            string[] settingsValue = (request.Settings != null) ? new string[] { request.Settings.ToString(), "ff", "ff", "ff", "ff" } : new string[5];
+            string[] settingsValue = (request.Settings != null) ? new string[] { request.Settings, "ff", "ff", "ff", "ff" } : new string[5];
             // Non-set commands send "ff ff ff ff ff". A set sends the comma-joined conversion
             // result.
             string resultValue = (request.Command == MDMControlCommand.SetValue) ? ConvertDayLightSavingMDMToCLI(settingsValue[0], settingsValue[1], settingsValue[2], settingsValue[3], settingsValue[4]) : "ff ff ff ff ff";
