@@ -609,13 +609,13 @@ namespace SuperSignControl.DotnetLib.Features
                     // Fields are split on every colon. For a line "kt:X", words is ["kt", "X"] and
                     // X is taken.
                     string[] words = line.Split(delimiterChars);
-                    for(int campto = 0; campto< words.Length; campto++)
+                    for(int i = 0; i< words.Length; i++)
                     {
                         // Only odd-positioned fields are kept, and each one overwrites the last,
                         // so the final odd field wins. For "kt:A:B:C" the odd fields are A and C,
                         // and data ends up as "C".
-                        if (campto % 2 != 0)
-                            data = words[campto];
+                        if (i % 2 != 0)
+                            data = words[i];
                     }
                     // Substring match on "NA", so any value containing those two capital letters
                     // marks the feature unsupported. The check is case-sensitive: "na" does not

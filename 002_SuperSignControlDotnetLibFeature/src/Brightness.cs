@@ -701,13 +701,13 @@ namespace SuperSignControl.DotnetLib.Features
                             // Splitting on ':' puts the code in even slots and the value in odd
                             // slots. For example, "kh:0064" gives ["kh", "0064"], and the value
                             // taken is "0064".
-                            var parseel = line.Split(':');
-                            for (int k = 0; k < parseel.Length; k++)
+                            var parts = line.Split(':');
+                            for (int k = 0; k < parts.Length; k++)
                             {
                                 // Only the last odd-indexed piece is kept. So "kh:0064:x:1050"
                                 // yields "1050".
                                 if (k % 2 != 0)
-                                    response = parseel[k];
+                                    response = parts[k];
                             }
                             // A value of "NA" marks the range as unreported. In that case, listp
                             // is nulled and the fixed 0 to 100 list is built after the loop.

@@ -1347,8 +1347,8 @@ namespace SuperSignControl.DotnetLib.Features
             {
                 // An empty CmdPath falls back to the "cmd" folder under the current working
                 // directory. The file read is "<ModelName>.cmd" in that folder.
-                string _cmdRoot13 = (req.CmdPath == "") ? Directory.GetCurrentDirectory() + "\\" + "cmd" : req.CmdPath;
-                System.IO.StreamReader sr = new System.IO.StreamReader(_cmdRoot13 + "\\" + req.ModelName + ".cmd");
+                string cmdPath = (req.CmdPath == "") ? Directory.GetCurrentDirectory() + "\\" + "cmd" : req.CmdPath;
+                System.IO.StreamReader sr = new System.IO.StreamReader(cmdPath + "\\" + req.ModelName + ".cmd");
                 string line;
                 using (sr)
                 while ((line = sr.ReadLine()) != null)

@@ -1596,11 +1596,11 @@ namespace SuperSignControl.DotnetLib.Features
                 // An empty CmdPath means the "cmd" folder under the current working directory. The
                 // result then depends on where the process was started, not on where the assembly
                 // lives. A null CmdPath is not equal to "" and is passed through as null.
-                string data = (req.CmdPath == "") ? Directory.GetCurrentDirectory() + "\\cmd" : req.CmdPath;
+                string cmdPath = (req.CmdPath == "") ? Directory.GetCurrentDirectory() + "\\cmd" : req.CmdPath;
                 // A missing file, bad path or unreadable file throws here. The empty catch
                 // swallows it, so the caller gets one empty list, not an error. The reader is
                 // disposed once the loop below ends.
-                StreamReader sr = new StreamReader(data + "\\" + req.ModelName + ".cmd");
+                StreamReader sr = new StreamReader(cmdPath + "\\" + req.ModelName + ".cmd");
                 string line;
                 // Both limits start at -1. If no "fh:" line is found, begin stays -1 and the loop
                 // that follows adds nothing.

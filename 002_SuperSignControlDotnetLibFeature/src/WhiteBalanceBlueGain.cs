@@ -1706,10 +1706,10 @@ namespace SuperSignControl.DotnetLib.Features
                 // An empty CmdPath falls back to a "cmd" folder under the current working
                 // directory, so the result depends on the process start directory. A null CmdPath
                 // is not equal to string.Empty, so it is used as is.
-                string logpath = req.CmdPath == string.Empty ? Directory.GetCurrentDirectory() + "\\cmd" : req.CmdPath;
+                string cmdPath = req.CmdPath == string.Empty ? Directory.GetCurrentDirectory() + "\\cmd" : req.CmdPath;
                 // The file name is the model name plus ".cmd", joined with a backslash, which
                 // matches the Windows path style of .NET Framework.
-                StreamReader sr = new StreamReader(logpath + "\\" + req.ModelName + ".cmd");
+                StreamReader sr = new StreamReader(cmdPath + "\\" + req.ModelName + ".cmd");
 
                 string line;
                 int minimum = -1, maximum = -1;
