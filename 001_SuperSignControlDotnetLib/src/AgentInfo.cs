@@ -137,9 +137,9 @@ namespace SuperSignControl.DotnetLib
                 {
                     try
                     {
-                        string degreesFahrenheit = obj.Properties["CurrentTemperature"].Value.ToString();
-                        string degreesCelsius = ConvertToCelsius(degreesFahrenheit).ToString();
-                        Console.WriteLine("Fahrenheit : " + degreesFahrenheit);
+                        string tenthsOfKelvin = obj.Properties["CurrentTemperature"].Value.ToString();
+                        string degreesCelsius = ConvertToCelsius(tenthsOfKelvin).ToString();
+                        Console.WriteLine("Fahrenheit : " + tenthsOfKelvin);
                         Console.WriteLine("Celsius : " + degreesCelsius);
                         result = degreesCelsius;
                     }
