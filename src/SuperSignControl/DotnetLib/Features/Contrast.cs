@@ -689,7 +689,6 @@ namespace SuperSignControl.DotnetLib.Features
         {
             IList<IList<string>> parameters = new List<IList<string>>();
             IList<string> values = new List<string>();
-            StreamReader sr = null;
 
             try
             {
@@ -699,7 +698,7 @@ namespace SuperSignControl.DotnetLib.Features
 
                 // The file is named after the model, for example a model "X" gives "cmd\\X.cmd". A
                 // missing file throws and lands in the catch, which leaves values empty.
-                sr = new StreamReader(path + "\\" + req.ModelName + ".cmd");
+                StreamReader sr = new StreamReader(path + "\\" + req.ModelName + ".cmd");
 
                 string line;
                 // Minus one on both means no range has been read. With no "kg:" line, min stays
@@ -707,6 +706,7 @@ namespace SuperSignControl.DotnetLib.Features
                 int min = -1;
                 int max = -1;
 
+                using (sr)
                 while ((line = sr.ReadLine()) != null)
                 {
                     // Contains matches "kg:" anywhere in the line. If several lines match, the
@@ -776,11 +776,6 @@ namespace SuperSignControl.DotnetLib.Features
             }
             catch (Exception ex)
             {
-            }
-            finally
-            {
-                if (sr != null)
-                    sr.Close();
             }
             // Any exception is dropped, and the list gathered up to that point is still returned,
             // possibly empty or partly filled.

@@ -63,6 +63,7 @@ namespace SuperSignControl.DotnetLib.Features
             string cmdpath = req.CmdPath == "" ? Directory.GetCurrentDirectory() + "\\cmd" : req.CmdPath;
             StreamReader sr = new StreamReader(cmdpath + "\\" + req.ModelName + ".cmd");
             string line;
+            using (sr)
             while ((line = sr.ReadLine()) != null)
             {
                 if (line.Contains("dn:"))
@@ -89,7 +90,6 @@ namespace SuperSignControl.DotnetLib.Features
                     }
                 }
             }
-            sr.Close();
             mainCollection.Add(datacollection);
             return mainCollection;
         }
