@@ -12,6 +12,8 @@ namespace DotnetLib.Tests
         [Theory]
         [InlineData("ma 01 01 2C 40", "Feature=ChannelType", "Command=1", "Settings=300,DVB,Sat DTV")]
         [InlineData("sd 01 00 ff ff ff ff", "Feature=DayLightSavingStartTime", "Command=1", "Settings=OFF,,,,")]
+        [InlineData("sd 01 00 ff ff ff ff", "Feature=DayLightSavingStartTime", "Command=1", "Settings=OFF")]
+        [InlineData("sd 01 00", "Feature=DayLightSavingEndTime", "Command=1", "Settings=OFF")]
         [InlineData("ke 01 00", "Feature=VolumeMute", "Command=1", "Settings=ON")]
         [InlineData("kc 01 82", "Feature=AspectRatio", "Command=1", "Settings=FULL")]
         [InlineData("wc 01 50 03", "Feature=AutoWhiteBalance", "Command=1", "Settings=50 03")]

@@ -25,9 +25,9 @@ namespace SuperSignControl.DotnetLib.Features
             // Settings is five comma-separated fields in this order: mode, month, week, weekday,
             // hour, for example "END,Jan.,2nd,Mon.,13". With null Settings the array holds five
             // nulls. That only works when the command is not SetValue, because the converters call
-            // methods on each field. On SetValue, fewer than five fields throws
-            // IndexOutOfRangeException.
-            string[] DayLightSavingEndTimeString = (request.Settings != null) ? request.Settings.Split(',') : new string[5];
+            // methods on each field. Missing fields, as in the offered choice "OFF", are padded as
+            // empty.
+            string[] DayLightSavingEndTimeString = (request.Settings != null) ? (request.Settings + ",,,,").Split(',') : new string[5];
             // Worked example: "END,Jan.,2nd,Mon.,13" becomes "02 01 02 01 0D", where the hour goes
             // from decimal 13 to hex 0D.
             string cliData = (request.Command == MDMControlCommand.SetValue) ? ConvertDayLightSavingMDMToCLI(DayLightSavingEndTimeString[0], DayLightSavingEndTimeString[1], DayLightSavingEndTimeString[2], DayLightSavingEndTimeString[3], DayLightSavingEndTimeString[4]) : "02 ff ff ff ff";

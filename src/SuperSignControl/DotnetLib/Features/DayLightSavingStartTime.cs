@@ -22,8 +22,9 @@ namespace SuperSignControl.DotnetLib.Features
         public static string HandleRequest(MDMControlRequest request)
         {
             // Same five-field layout as the end-time setting: mode, month, week, weekday, hour.
-            // Null Settings gives five nulls, which only works for non-SetValue commands.
-            string[] DayLightSavingString = (request.Settings != null) ? request.Settings.Split(',') : new string[5];
+            // Missing fields, as in the offered choice "OFF", are padded as empty. Null Settings
+            // gives five nulls, which only works for non-SetValue commands.
+            string[] DayLightSavingString = (request.Settings != null) ? (request.Settings + ",,,,").Split(',') : new string[5];
             // Worked example: "START,Jan.,2nd,Mon.,04" becomes "01 01 02 01 04".
             string cliData = (request.Command == MDMControlCommand.SetValue) ? ConvertDayLightSavingStartTimeMDMToCLI(DayLightSavingString[0], DayLightSavingString[1], DayLightSavingString[2], DayLightSavingString[3], DayLightSavingString[4]) : "01 ff ff ff ff";
 
