@@ -21,10 +21,9 @@ namespace SuperSignControl.DotnetLib.Features
 
             if (request.Settings != null)
             {
-                // Settings must hold at least five comma-separated fields: mode, month, week,
-                // weekday and hour. Fewer fields make the indexing below throw
-                // IndexOutOfRangeException.
-                daylight = request.Settings.Split(',');
+                // Settings holds comma-separated fields: mode, month, week, weekday and hour,
+                // padded to five, as in the offered TXT_OFF alone.
+                daylight = (request.Settings + ",,,,").Split(',');
             }
 
             // Any command other than SetValue sends mode 02 with all time fields set to ff.

@@ -20,8 +20,9 @@ namespace SuperSignControl.DotnetLib.Features
 
             if (request.Settings != null)
             {
-                // Needs at least five comma-separated fields. Any extra fields are ignored.
-                daylight = request.Settings.Split(',');
+                // Padded to five comma-separated fields, as in the offered TXT_OFF alone. Any extra
+                // fields are ignored.
+                daylight = (request.Settings + ",,,,").Split(',');
             }
 
             // Any command other than SetValue sends mode 01 with all time fields set to ff.
@@ -67,7 +68,7 @@ namespace SuperSignControl.DotnetLib.Features
             result.Append(ConvertDayLightSavingWeekDayMDMToCLI(weekday));
             result.Append(" ");
             result.Append(ConvertDayLightSavingHourMDMToCLI(hour));
-            result.Replace(",,,,", "");
+            result.Replace("    ", "");
             return result.ToString();
         }
 

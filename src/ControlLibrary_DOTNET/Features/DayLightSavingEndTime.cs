@@ -24,10 +24,9 @@ namespace ControlLibrary_DOTNET.Features
         /// </summary>
         public static string HandleRequest(MDMControlRequest request)
         {
-            // Settings must be a comma-separated list with at least five items in the order mode,
-            // month, week, weekday, hour. With fewer items, indexing parms[4] throws
-            // IndexOutOfRangeException.
-            string[] parms = request.Settings != null ? request.Settings.Split(',') : new string[5];
+            // Settings is a comma-separated list in the order mode, month, week, weekday, hour,
+            // padded to five items, as in the offered TXT_OFF alone.
+            string[] parms = request.Settings != null ? (request.Settings + ",,,,").Split(',') : new string[5];
 
             // A query sends mode "02" followed by four "ff" fields, asking the device for the
             // end-time setting.

@@ -25,9 +25,9 @@ namespace ControlLibrary_DOTNET.Features
         /// </summary>
         public static string HandleRequest(MDMControlRequest request)
         {
-            // Settings must be comma-separated with at least five items. Any extra items are
-            // ignored.
-            string[] parms = request.Settings != null ? request.Settings.Split(',') : new string[5];
+            // Settings is comma-separated, padded to five items, as in the offered TXT_OFF alone.
+            // Any extra items are ignored.
+            string[] parms = request.Settings != null ? (request.Settings + ",,,,").Split(',') : new string[5];
 
             // A query sends mode "01" followed by four "ff" fields, asking the device for the
             // start-time setting.
@@ -79,7 +79,7 @@ namespace ControlLibrary_DOTNET.Features
             builder.Append(ConvertDayLightSavingWeekDayMDMToCLI(weekday));
             builder.Append(" ");
             builder.Append(ConvertDayLightSavingHourMDMToCLI(hour));
-            builder.Replace(",,,,", "");
+            builder.Replace("    ", "");
 
             return builder.ToString();
         }
